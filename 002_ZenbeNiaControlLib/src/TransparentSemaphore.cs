@@ -1,0 +1,9 @@
+using ZenbeNia.ControlLib.Device;
+
+namespace ZenbeNia.ControlLib
+{
+    /// <summary>
+    /// Raised with the new semaphore value.
+    /// </summary>
+    public delegate void SemaphoreChangedHandler(int semaphore);
+}

@@ -1,0 +1,15 @@
+namespace ZenbeNia.Device.Battery
+{
+    /// <summary>
+    /// A higher number means more charge. None is 0 and is also the default.
+    /// </summary>
+    public enum BatvalueEnum
+    {
+        xHigh = 5,
+        High = 4,
+        Normal = 3,
+        Low = 2,
+        xLow = 1,
+        None = 0
+    }
+}
