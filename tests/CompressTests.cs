@@ -1,0 +1,10 @@
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace ZenraNo.Tests
+{
+    public class CompressTests
+    {
+    }
+}
