@@ -8,7 +8,7 @@ using ZenbeNia.Device.Net;
 using ZenbeNia.Skins;
 using ZenbeNia.ControlLib.Transparent;
 using ZenbeNia.ControlLib.HardCore;
-using CommStruct;
+using PowerStatus = ZenbeNia.Device.Battery.PowerStatus;
 
 namespace ZenbeNia.ControlLib
 {
@@ -93,7 +93,7 @@ namespace ZenbeNia.ControlLib
             this.topTime.TabIndex = 3;
             this.topTime.TabStop = false;
             this.topTime.Text = "11:52";
-            this.topTime.TextAlign = ZenbeNia.ControlLib.Transparent.TextAlign.MidleCenter;
+            this.topTime.TextAlign = ZenbeNia.ControlLib.TextAlign.MidleCenter;
             this.topTime.TransparentBackground = true;
             this.topTime.Click += new System.EventHandler(this.topTime_Click);
             // 
@@ -119,7 +119,7 @@ namespace ZenbeNia.ControlLib
             this.lblTopTitle.TabIndex = 0;
             this.lblTopTitle.TabStop = false;
             this.lblTopTitle.Text = "标题";
-            this.lblTopTitle.TextAlign = ZenbeNia.ControlLib.Transparent.TextAlign.MidleLeft;
+            this.lblTopTitle.TextAlign = ZenbeNia.ControlLib.TextAlign.MidleLeft;
             this.lblTopTitle.TransparentBackground = true;
             // 
             // picSignal
@@ -156,7 +156,7 @@ namespace ZenbeNia.ControlLib
             this.tspOK.TabIndex = 0;
             this.tspOK.TabStop = false;
             this.tspOK.Text = "OK确定";
-            this.tspOK.TextAlign = ZenbeNia.ControlLib.Transparent.TextAlign.MidleCenter;
+            this.tspOK.TextAlign = ZenbeNia.ControlLib.TextAlign.MidleCenter;
             this.tspOK.TransparentBackground = true;
             // 
             // tspExit
@@ -170,7 +170,7 @@ namespace ZenbeNia.ControlLib
             this.tspExit.TabIndex = 1;
             this.tspExit.TabStop = false;
             this.tspExit.Text = "R返回";
-            this.tspExit.TextAlign = ZenbeNia.ControlLib.Transparent.TextAlign.MidleCenter;
+            this.tspExit.TextAlign = ZenbeNia.ControlLib.TextAlign.MidleCenter;
             this.tspExit.TransparentBackground = true;
             this.tspExit.Click += new System.EventHandler(this.tspExit_Click);
             // 

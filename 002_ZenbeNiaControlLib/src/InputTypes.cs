@@ -10,6 +10,7 @@ namespace ZenbeNia.ControlLib
     {
         String = 0,
         Number = 1,
+        Int = Number,
         UInt16 = 10,
         UInt32 = 11,
         UInt64 = 12,

@@ -1,4 +1,3 @@
-using ZenbeNia.ControlLib.Device;
 
 namespace ZenbeNia.ControlLib
 {

@@ -21,5 +21,12 @@ namespace ZenbeNia.Device
         /// 收到新邮件
         /// </summary>
         NewMail,
+        ScanResultVoice,
+        ScanSucceed,
+        SystemDefault,
+        SystemAsterisk,
+        RECEIVED,
+        Exclamation,
+        SystemBeep,
     }
 }

@@ -18,7 +18,7 @@ namespace ZenbeNia.PD.Data
             }
         }
 
-        string _fileName = System.IO.Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().GetName().CodeBase.ToString());
+        string _fileName = System.IO.Path.GetDirectoryName(new Uri(System.Reflection.Assembly.GetExecutingAssembly().GetName().CodeBase.ToString()).LocalPath);
 
         /// <summary>
         /// The dates in the path are fixed here, once per process, not per entry.

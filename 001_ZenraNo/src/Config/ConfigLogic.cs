@@ -10,6 +10,15 @@ namespace ZenraNo.Config
     public class ConfigLogic
     {
         /// <summary>
+        /// 导入导出设置中的分隔符名称（与 FrmExport、FrmImport 比较的文字相同）
+        /// </summary>
+        public enum Separator
+        {
+            制表符,
+            空格
+        }
+
+        /// <summary>
         /// Created when the type is first used, so the file is loaded or the root is built once per
         /// process.
         /// </summary>
@@ -25,7 +34,7 @@ namespace ZenraNo.Config
 
         private ConfigLogic()
         { 
-            _filepath = Path.GetDirectoryName(Assembly.GetExecutingAssembly().GetName().CodeBase.ToString()) + "/Inven.cfg";
+            _filepath = Path.GetDirectoryName(new Uri(Assembly.GetExecutingAssembly().GetName().CodeBase.ToString()).LocalPath) + "/Inven.cfg";
             if (File.Exists(_filepath))
             {
                 xDoc.Load(_filepath);

@@ -58,7 +58,7 @@ namespace ZenraNo.DBAccess
         public static int Init(string strIsReplace, string strFlashOrST)
         {
             string sPath =
-                Path.GetDirectoryName(Assembly.GetExecutingAssembly().GetName().CodeBase.ToString());
+                Path.GetDirectoryName(new Uri(Assembly.GetExecutingAssembly().GetName().CodeBase.ToString()).LocalPath);
             
             int i = 1;
 

@@ -23,7 +23,7 @@ namespace ZenraNo.DataBusiness
 
             try
             {
-                DBAccess.DBAccess.DALDir.ExecuteReader(strSelect, new DALayer.ReaderDelegateHandler( delegate(IDataReader dr)
+                DBAccess.DBAccess.DALDir.ExecuteReader(strSelect, new ZenbeNia.PD.Data.DALayer.ReaderDelegateHandler( delegate(IDataReader dr)
                 {
                     // Each format fills only its own fields. Fields of other formats keep whatever
                     // entLen held before, and null columns become 0 or an empty string.
@@ -88,7 +88,7 @@ namespace ZenraNo.DataBusiness
 
             try
             {
-                DBAccess.DBAccess.DALDir.ExecuteReader(strSelect, new DALayer.ReaderDelegateHandler(delegate(IDataReader dr)
+                DBAccess.DBAccess.DALDir.ExecuteReader(strSelect, new ZenbeNia.PD.Data.DALayer.ReaderDelegateHandler(delegate(IDataReader dr)
                 {
                     if (dr.Read())
                     {

@@ -22,9 +22,9 @@ namespace ZenraNo.DataBusiness
         /// <param name="content"></param>
         public static void WriteLog(string param, object content)
         {
-            string currPath = Path.GetDirectoryName(Assembly.GetExecutingAssembly().GetName().CodeBase);//获取程序运行的路径
-            // CodeBase is in URI form, so the directory begins with "file:". TrimStart removes any
-            // leading run of the listed characters, not just that prefix.
+            string currPath = Path.GetDirectoryName(new Uri(Assembly.GetExecutingAssembly().GetName().CodeBase).LocalPath);//获取程序运行的路径
+            // TrimStart removes any leading run of the listed characters, not just a "file:"
+            // prefix.
             string currLogPath = string.Format("{0}\\Log\\{1}", currPath, DateTime.Now.ToString("yyyy.MM")).TrimStart(new char[] { 'f', 'i', 'l', 'e', ':', '\\' }).TrimEnd(new char[] { '/' });//日志文件夹路径
             if (!Directory.Exists(currLogPath)) { Directory.CreateDirectory(currLogPath); }//文件夹不存在时，创建文件夹
 

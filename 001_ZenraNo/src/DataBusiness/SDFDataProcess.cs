@@ -39,7 +39,7 @@ namespace ZenraNo.DataBusiness
                 
                 // Returns 0 without copying anything when the directory of the executing assembly
                 // is not the same string as DALDir's AbsolutePath.
-                string curpath = Path.GetDirectoryName(Assembly.GetExecutingAssembly().GetName().CodeBase.ToString());
+                string curpath = Path.GetDirectoryName(new Uri(Assembly.GetExecutingAssembly().GetName().CodeBase.ToString()).LocalPath);
 
                 if (!curpath.Equals(DBAccess.DBAccess.DALDir.AbsolutePath))
                 {
@@ -170,7 +170,7 @@ namespace ZenraNo.DataBusiness
             try
             {
 
-                string curpath = Path.GetDirectoryName(Assembly.GetExecutingAssembly().GetName().CodeBase.ToString());
+                string curpath = Path.GetDirectoryName(new Uri(Assembly.GetExecutingAssembly().GetName().CodeBase.ToString()).LocalPath);
 
                 string strsdfcurpath = string.Format("{0}\\{1}", DBAccess.DBAccess.DALDir.AbsolutePath, DBAccess.DBAccess.DALDir.SqlceDatabaseName);
                 string strsdfindir = string.Format("{0}\\{1}", DBAccess.DBAccess.DALIndir.AbsolutePath, DBAccess.DBAccess.DALIndir.SqlceDatabaseName);

@@ -192,7 +192,7 @@ namespace ZenraNo.UI
             {
                 // CodeBase gives the assembly path, and GetDirectoryName strips the file name to
                 // leave the run directory.
-                string strRunPath = Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().GetName().CodeBase.ToString());
+                string strRunPath = Path.GetDirectoryName(new Uri(System.Reflection.Assembly.GetExecutingAssembly().GetName().CodeBase.ToString()).LocalPath);
 
                 // Backups are made only when the Dir database lives in the run directory.
                 // Otherwise 0 is returned without copying.
@@ -227,7 +227,7 @@ namespace ZenraNo.UI
 
             try
             {
-                string strRunPath = Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().GetName().CodeBase.ToString());
+                string strRunPath = Path.GetDirectoryName(new Uri(System.Reflection.Assembly.GetExecutingAssembly().GetName().CodeBase.ToString()).LocalPath);
 
                 // The location check uses the Dir path for this Indir backup as well.
                 if (!strRunPath.Equals(DBAccess.DBAccess.DALDir.AbsolutePath))
@@ -256,7 +256,7 @@ namespace ZenraNo.UI
 
             try
             {
-                string strRunPath = Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().GetName().CodeBase.ToString());
+                string strRunPath = Path.GetDirectoryName(new Uri(System.Reflection.Assembly.GetExecutingAssembly().GetName().CodeBase.ToString()).LocalPath);
 
                 if (!strRunPath.Equals(DBAccess.DBAccess.DALDir.AbsolutePath))
                 {
@@ -294,7 +294,7 @@ namespace ZenraNo.UI
 
             try
             {
-                string strRunPath = Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().GetName().CodeBase.ToString());
+                string strRunPath = Path.GetDirectoryName(new Uri(System.Reflection.Assembly.GetExecutingAssembly().GetName().CodeBase.ToString()).LocalPath);
 
                 if (!strRunPath.Equals(DBAccess.DBAccess.DALDir.AbsolutePath))
                 {
@@ -332,7 +332,7 @@ namespace ZenraNo.UI
             try
             {
                 //获取程序运行路径
-                string strRunPath = Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().GetName().CodeBase.ToString());
+                string strRunPath = Path.GetDirectoryName(new Uri(System.Reflection.Assembly.GetExecutingAssembly().GetName().CodeBase.ToString()).LocalPath);
                 
                 //1:检测Dir.sdf库是否存在
                 string strDirDB = string.Format("{0}\\{1}", DBAccess.DBAccess.DALDir.AbsolutePath, DBAccess.DBAccess.DALDir.SqlceDatabaseName);
@@ -464,7 +464,7 @@ namespace ZenraNo.UI
 
             try
             {
-                string strRunPath = Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().GetName().CodeBase.ToString());                
+                string strRunPath = Path.GetDirectoryName(new Uri(System.Reflection.Assembly.GetExecutingAssembly().GetName().CodeBase.ToString()).LocalPath);                
 
                 //发布固化目录ResidentFlash，是否存在备份文件
                 if (!File.Exists(@"ResidentFlash\pd.sdf"))

@@ -91,7 +91,7 @@ namespace ZenraNo.UI
             this.tspDeleteAll.TabIndex = 2;
             this.tspDeleteAll.TabStop = false;
             this.tspDeleteAll.Text = "F4删除全部";
-            this.tspDeleteAll.TextAlign = ZenbeNia.ControlLib.TextAlign.MiddleCenter;
+            this.tspDeleteAll.TextAlign = ZenbeNia.ControlLib.TextAlign.MidleCenter;
             this.tspDeleteAll.TransparentBackground = true;
             this.tspDeleteAll.Click += new System.EventHandler(this.tspDeleteAll_Click);
             //

@@ -4,7 +4,6 @@ using System.Data;
 using ZenraNo.DataBusiness;
 using System.Windows.Forms;
 using ZenbeNia.Utility;
-using ZenraNo.Control;
 using ZenraNo.Config;
 using ZenraNo.DataUtility;
 using ZenbeNia.ControlLib;
@@ -181,7 +180,7 @@ namespace ZenraNo.UI
             switch (iKey)
             {
                 // Backspace runs the same single delete as the C button.
-                case (int)KeyCode.BACKSPACE:
+                case cs_KeyValue._C:
                     tspOK_Click(null, null);
                     break;
                 default:

@@ -1,7 +1,6 @@
 using ZenbeNia.ControlLib;
 using ZenbeNia.ControlLib.Transparent;
 using ZenbeNia.Device;
-using ZenbeNia.Property;
 using ZenbeNia.Utility;
 using ZenraNo.Config;
 using ZenraNo.DataBusiness;
@@ -111,7 +110,7 @@ namespace ZenraNo.UI
             this.tspExportAll.TabIndex = 3;
             this.tspExportAll.TabStop = false;
             this.tspExportAll.Text = "F4全部导出";
-            this.tspExportAll.TextAlign = ZenbeNia.ControlLib.TextAlign.Center;
+            this.tspExportAll.TextAlign = ZenbeNia.ControlLib.TextAlign.MidleCenter;
             this.tspExportAll.TransparentBackground = true;
             this.tspExportAll.Click += new System.EventHandler(this.tspExportAll_Click);
             // 
@@ -281,7 +280,7 @@ namespace ZenraNo.UI
             string directory = string.Empty;
             // The folder is one level above the program's folder. For "\Program Files\App" it is
             // "\Program Files\盘点导出单".
-            string strDir = System.IO.Path.GetDirectoryName(Assembly.GetExecutingAssembly().GetName().CodeBase);
+            string strDir = System.IO.Path.GetDirectoryName(new Uri(Assembly.GetExecutingAssembly().GetName().CodeBase).LocalPath);
             int iDir = strDir.LastIndexOf('\\');
             if (iDir == -1)
             {
@@ -399,7 +398,7 @@ namespace ZenraNo.UI
             string directory = string.Empty;
             // Same folder rule as the single export: the parent of the program folder plus the
             // fixed folder name.
-            string strDir = System.IO.Path.GetDirectoryName(Assembly.GetExecutingAssembly().GetName().CodeBase);
+            string strDir = System.IO.Path.GetDirectoryName(new Uri(Assembly.GetExecutingAssembly().GetName().CodeBase).LocalPath);
             int iDir = strDir.LastIndexOf('\\');
             if (iDir == -1)
             {
@@ -582,7 +581,7 @@ namespace ZenraNo.UI
                 // The export folder sits next to the program folder, one level up. For "\Program
                 // Files\App\x.exe" the folder is "\Program Files\盘点导出单". If the path has no
                 // backslash, the folder goes under strDir itself.
-                string strDir = System.IO.Path.GetDirectoryName(Assembly.GetExecutingAssembly().GetName().CodeBase);
+                string strDir = System.IO.Path.GetDirectoryName(new Uri(Assembly.GetExecutingAssembly().GetName().CodeBase).LocalPath);
                 int iDir = strDir.LastIndexOf('\\');
                 if (iDir == -1)
                 {
@@ -1163,7 +1162,7 @@ namespace ZenraNo.UI
 
                 string strPath = string.Empty;
                 // The export folder is one level above the program folder.
-                string strDir = System.IO.Path.GetDirectoryName(Assembly.GetExecutingAssembly().GetName().CodeBase);
+                string strDir = System.IO.Path.GetDirectoryName(new Uri(Assembly.GetExecutingAssembly().GetName().CodeBase).LocalPath);
                 int iDir = strDir.LastIndexOf('\\');
                 if (iDir == -1)
                 {

@@ -5,7 +5,6 @@ using ZenbeNia.ControlLib;
 using ZenraNo.DataBusiness;
 using ZenraNo.Entity;
 
-using Resources;
 
 namespace ZenraNo.UI
 {

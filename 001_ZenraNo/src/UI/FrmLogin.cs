@@ -29,7 +29,7 @@ namespace ZenraNo.UI
             #region 设置本界面背景图片
             // back.bmp is loaded from the folder of the executing assembly; CodeBase gives that
             // path on the device.
-            System.Drawing.Image image = new System.Drawing.Bitmap(System.IO.Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().GetName().CodeBase) + "\\back.bmp");
+            System.Drawing.Image image = new System.Drawing.Bitmap(System.IO.Path.Combine(System.IO.Path.GetDirectoryName(new Uri(System.Reflection.Assembly.GetExecutingAssembly().GetName().CodeBase).LocalPath), "back.bmp"));
             this.tspContent.Background = image;
             #endregion
         }
@@ -363,7 +363,7 @@ namespace ZenraNo.UI
             this.lbTester.TabIndex = 0;
             this.lbTester.TabStop = false;
             this.lbTester.Text = "(测试演示版)";
-            this.lbTester.TextAlign = ZenbeNia.ControlLib.TextAlign.Center;
+            this.lbTester.TextAlign = ZenbeNia.ControlLib.TextAlign.MidleCenter;
             this.lbTester.TransparentBackground = true;
             // 
             // lbInit
@@ -376,7 +376,7 @@ namespace ZenraNo.UI
             this.lbInit.TabIndex = 1;
             this.lbInit.TabStop = false;
             this.lbInit.Text = "正在初始化系统...";
-            this.lbInit.TextAlign = ZenbeNia.ControlLib.TextAlign.Center;
+            this.lbInit.TextAlign = ZenbeNia.ControlLib.TextAlign.MidleCenter;
             this.lbInit.TransparentBackground = true;
             // 
             // label1
@@ -389,7 +389,7 @@ namespace ZenraNo.UI
             this.label1.TabIndex = 2;
             this.label1.TabStop = false;
             this.label1.Text = "示例科技";
-            this.label1.TextAlign = ZenbeNia.ControlLib.TextAlign.Center;
+            this.label1.TextAlign = ZenbeNia.ControlLib.TextAlign.MidleCenter;
             this.label1.TransparentBackground = true;
             this.label1.Visible = false;
             // 
@@ -404,7 +404,7 @@ namespace ZenraNo.UI
             this.traExit.TabIndex = 2;
             this.traExit.TabStop = false;
             this.traExit.Text = "R退出";
-            this.traExit.TextAlign = ZenbeNia.ControlLib.TextAlign.Center;
+            this.traExit.TextAlign = ZenbeNia.ControlLib.TextAlign.MidleCenter;
             this.traExit.TransparentBackground = true;
             this.traExit.Click += new System.EventHandler(this.traExit_Click);
             // 

@@ -16,7 +16,6 @@ using ZenraNo.Config;
 using ZenraNo.DataBusiness;
 using ZenraNo.DataUtility;
 using ZenraNo.DBAccess;
-using ZenraNo.Structure;
 using ZenraNo.UI.Configure;
 using ZenraNo.UI.Scan;
 using ZenraNo.UI.Statistics;
@@ -37,37 +36,6 @@ namespace ZenraNo.UI
             InitializeComponent();
             // The load timer starts disabled, and its tick only disables it again.
             this.timerDelayLoad.Enabled = false;
-        }
-        /// <summary>
-        /// 根据不同分辨率全局设置
-        /// </summary>
-        private void Resolution(Control.ControlCollection Con)
-        {
-            Rectangle ScreenArea = Screen.PrimaryScreen.Bounds;
-            for (int i = 0; i < Con.Count; i++)
-            {
-                Con[i].Anchor = AnchorStyles.Top | AnchorStyles.Left;
-                // Panels and picture boxes keep their font size; every other control has its font
-                // scaled by screen width.
-                if (Con[i].GetType().Name.ToUpper().IndexOf("PANEL") == -1 && Con[i].GetType().Name.ToUpper().IndexOf("PICTUREBOX") == -1)
-                {
-                    Con[i].Font = new Font(Con[i].Font.Name,
-                          Con[i].Font.Size * ScreenArea.Width / 240,
-                          Con[i].Font.Style);
-                }
-                // Layout was designed for 240×320. Width and horizontal positions scale by
-                // width/240, height and vertical positions by height/320. On a 480×640 screen, a
-                // 71×60 button becomes 142×120. Integer division truncates.
-                Con[i].Width = (Con[i].Width * ScreenArea.Width) / 240;
-                Con[i].Height = (Con[i].Height * ScreenArea.Height) / 320;
-                Con[i].Left = (Con[i].Left * ScreenArea.Width) / 240;
-                Con[i].Top = (Con[i].Top * ScreenArea.Height) / 320;
-                if (Con[i].Controls.Count > 0)
-                {
-                    Resolution(Con[i].Controls);
-                }
-
-            }
         }
         protected override void HelpF1()
         {
@@ -142,7 +110,7 @@ namespace ZenraNo.UI
         {
             try
             {
-                string strFolderPath = Path.GetDirectoryName(Assembly.GetExecutingAssembly().GetName().CodeBase.ToString());
+                string strFolderPath = Path.GetDirectoryName(new Uri(Assembly.GetExecutingAssembly().GetName().CodeBase.ToString()).LocalPath);
                 string strSDFDestPath = DBAccess.DBAccess.DALDir.AbsolutePath + DBAccess.DBAccess.DALDir.SqlceDatabaseName;
                 string strSDFInDestPath = DBAccess.DBAccess.DALIndir.AbsolutePath + DBAccess.DBAccess.DALIndir.SqlceDatabaseName;
 
@@ -260,7 +228,7 @@ namespace ZenraNo.UI
                 GlobalRunConfig.GetInstance().iRightLevel = 0;
             }
 
-            string sFilePath = Path.GetDirectoryName(Assembly.GetExecutingAssembly().GetName().CodeBase);
+            string sFilePath = Path.GetDirectoryName(new Uri(Assembly.GetExecutingAssembly().GetName().CodeBase).LocalPath);
             string sFileScriptPath = sFilePath + @"\Script.txt";
             if (File.Exists(sFileScriptPath))
             {
@@ -325,7 +293,7 @@ namespace ZenraNo.UI
             lblTopTitle.Text = ConfigLogic.Instance.Param.ShopName + szVersion;
             if (ConfigLogic.Instance.Param.SetTime.Equals("1") && bFlag)
             {
-                FrmSetDateTime frm = new FrmSetDateTime();
+                ZenbeNia.ControlLib.AppForm.SetTimeForm frm = new ZenbeNia.ControlLib.AppForm.SetTimeForm();
                 frm.ShowDialog();
                 frm.Close();
             }
@@ -461,7 +429,7 @@ namespace ZenraNo.UI
                 MessageDialog.Instance.ShowInfoDialog("提示", "请先配置导出项");
                 return;
             }
-            string exportPath = Path.GetDirectoryName(Assembly.GetExecutingAssembly().GetName().CodeBase) + "\\盘点导出单";
+            string exportPath = Path.GetDirectoryName(new Uri(Assembly.GetExecutingAssembly().GetName().CodeBase).LocalPath) + "\\盘点导出单";
             if (!Directory.Exists(exportPath))
             {
                 Directory.CreateDirectory(exportPath);
@@ -699,7 +667,7 @@ namespace ZenraNo.UI
 
         private void tspOK_Click(object sender, EventArgs e)
         {
-            FrmSetDateTime frm = new FrmSetDateTime();
+            ZenbeNia.ControlLib.AppForm.SetTimeForm frm = new ZenbeNia.ControlLib.AppForm.SetTimeForm();
             frm.ShowDialog();
             frm.Close();
             

@@ -129,7 +129,7 @@ namespace ZenbeNia.ControlLib.AppForm
             DateTime dt = this.dttime.Value;
             AsyncExecuteForm.Show("更新系统时间", "准备更新...", delegate(AsyncExecuteForm exe)
             {
-                Core.Sys.SetSystemTime(dt);
+                ZenbeNia.Device.Core.Sys.SetSystemTime(dt);
             }, (CompletedHandler)null);
             base.DialogResult = DialogResult.OK;
 

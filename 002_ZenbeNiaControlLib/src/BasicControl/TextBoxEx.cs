@@ -99,7 +99,7 @@ namespace ZenbeNia.ControlLib.BasicControl
         {
             base.OnKeyPress(e);
             if (this.ReadOnly) return;//只读不允许编辑
-            if (InputType.Equals(BasicControl.InputTypes.String)) return;
+            if (InputType.Equals(InputTypes.String)) return;
             // Control characters such as Backspace pass through unfiltered.
             if (e.KeyChar < 32) return;
             if ((!char.IsDigit(e.KeyChar)) && (e.KeyChar != '.') && (e.KeyChar != '-'))
@@ -136,7 +136,7 @@ namespace ZenbeNia.ControlLib.BasicControl
             bool isMatchRule = false;
             switch (InputType)
             {
-                case BasicControl.InputTypes.Money:
+                case InputTypes.Money:
                     try
                     {
                         decimal.Parse(value);

@@ -136,9 +136,9 @@ namespace ZenbeNia.Data.DALayer
 
         public void Open()
         {
-            // Refuses to run on a device that Sys.ValidSolviraPDA rejects. The message comes from
+            // Refuses to run on a device that Sys.ValidSupoinPDA rejects. The message comes from
             // the validPDA resource.
-            if (!Sys.ValidSolviraPDA())
+            if (!Sys.ValidSupoinPDA())
             {
                 throw new Exception(Resource.validPDA);
             }

@@ -1,6 +1,7 @@
 using ZenbeNia.Device.Core;
 using System;
 using System.Collections.Generic;
+using System.Net.NetworkInformation;
 using System.Threading;
 
 namespace ZenbeNia.Device.Net
@@ -267,7 +268,7 @@ namespace ZenbeNia.Device.Net
                 PingReply repl = ping.Send(IPorName);
                 // Callers treat 0 as reachable. Any other status, or an exception, counts as not
                 // reachable.
-                return (int)repl.status;
+                return (int)repl.Status;
             }
             catch
             {

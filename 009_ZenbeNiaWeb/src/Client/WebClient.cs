@@ -290,7 +290,7 @@ namespace ZenbeNia.Web.Client
         {
             switch (args.Option)
             {
-                case ZenbeNia.Web.HttpDownload.HttpDownOption.download:
+                case ZenbeNia.Web.HttpDownload.HttpDownOption.ReDown:
                     string data = _server.HttpDownload(__posid, __zipfile, false, __param);
                     // The server reply is the file length, a space, then the MD5 text; for example
                     // "2048 " followed by the hash gives Filelength 2048. A reply without a space
@@ -300,7 +300,7 @@ namespace ZenbeNia.Web.Client
                     break;
                 // Same request with the resume flag set to true, so the server reports details for
                 // continuing a partial file.
-                case ZenbeNia.Web.HttpDownload.HttpDownOption.continuous:
+                case ZenbeNia.Web.HttpDownload.HttpDownOption.Continue:
                     string data1 = _server.HttpDownload(__posid, __zipfile, true, __param);
                     args.Filelength = long.Parse(data1.Split(' ')[0]);
                     args.MD5 = data1.Split(' ')[1];
@@ -314,52 +314,52 @@ namespace ZenbeNia.Web.Client
             {
                 // The choice is written back into args.Option so the downloader acts on it. Yes
                 // starts the download, No stops.
-                case ZenbeNia.Web.HttpDownload.HttpDownOption.checkFile:
+                case ZenbeNia.Web.HttpDownload.HttpDownOption.Ask:
                     DialogResult d1 = MessageBox.Show("是否下载?(Y/N)", "提示", MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button1);
 
                     switch (d1)
                     { 
                         case DialogResult.Yes:
-                            args.Option = ZenbeNia.Web.HttpDownload.HttpDownOption.download;
+                            args.Option = ZenbeNia.Web.HttpDownload.HttpDownOption.ReDown;
                             break;
                         case DialogResult.No:
-                            args.Option = ZenbeNia.Web.HttpDownload.HttpDownOption.eixt;
+                            args.Option = ZenbeNia.Web.HttpDownload.HttpDownOption.Cancel;
                             break;
                     }
 
                     break;
-                case ZenbeNia.Web.HttpDownload.HttpDownOption.download:
+                case ZenbeNia.Web.HttpDownload.HttpDownOption.ReDown:
                     // The file already exists. Yes downloads it again, No keeps the old file
-                    // (errorcontinue), Cancel stops.
+                    // (UserOld), Cancel stops.
                     DialogResult d2 = MessageBox.Show("文件已经下载过,是否重新下载?\nYes(是):重新下载\nNo(否):使用旧文件\nCancel(取消):取消操作", "提示", MessageBoxButtons.YesNoCancel, MessageBoxIcon.Question, MessageBoxDefaultButton.Button1);
                         switch (d2)
                         {
                             case DialogResult.Yes:
-                                args.Option = ZenbeNia.Web.HttpDownload.HttpDownOption.download;
+                                args.Option = ZenbeNia.Web.HttpDownload.HttpDownOption.ReDown;
                                 break;
                             case DialogResult.No:
-                                args.Option = ZenbeNia.Web.HttpDownload.HttpDownOption.errorcontinue;
+                                args.Option = ZenbeNia.Web.HttpDownload.HttpDownOption.UserOld;
                                 break;
                             case DialogResult.Cancel:
-                                args.Option = ZenbeNia.Web.HttpDownload.HttpDownOption.eixt;
+                                args.Option = ZenbeNia.Web.HttpDownload.HttpDownOption.Cancel;
                                 break;
                         }
                     
                     break;
-                case ZenbeNia.Web.HttpDownload.HttpDownOption.continuous:
+                case ZenbeNia.Web.HttpDownload.HttpDownOption.Continue:
                     // A partial file exists. Yes resumes it, No restarts from the beginning,
                     // Cancel stops.
                     DialogResult d3 = MessageBox.Show("文件未下载完成,是否下载?\nYes(是):续传\nNo(否):重新下载\nCancel(取消):取消操作", "提示", MessageBoxButtons.YesNoCancel, MessageBoxIcon.Question, MessageBoxDefaultButton.Button1);
                     switch (d3)
                     {
                         case DialogResult.Yes:
-                            args.Option = ZenbeNia.Web.HttpDownload.HttpDownOption.continuous;
+                            args.Option = ZenbeNia.Web.HttpDownload.HttpDownOption.Continue;
                             break;
                         case DialogResult.No:
-                            args.Option = ZenbeNia.Web.HttpDownload.HttpDownOption.download;
+                            args.Option = ZenbeNia.Web.HttpDownload.HttpDownOption.ReDown;
                             break;
                         case DialogResult.Cancel:
-                            args.Option = ZenbeNia.Web.HttpDownload.HttpDownOption.eixt;
+                            args.Option = ZenbeNia.Web.HttpDownload.HttpDownOption.Cancel;
                             break;
                     }
                     break;
@@ -915,6 +915,8 @@ namespace ZenbeNia.Web.Analysis
             }
             catch (Exception err)
             {
+                // Mono aborts when it finalizes an instance of a type whose initializer failed.
+                GC.SuppressFinalize(this);
                 throw new ZenbeNia.Web.Client.WebClientException(err.Message,err);
             }
         }
@@ -949,7 +951,7 @@ namespace ZenbeNia.Web.Analysis
         {
             // The device check runs before the file is opened, so on a device that fails it no
             // configuration is loaded.
-            if (!Sys.ValidSolviraPDA())
+            if (!Sys.ValidSupoinPDA())
             {
                 throw new Exception(ZenbeNia.Web.Client.Properties.Resource.validPDA);
             }

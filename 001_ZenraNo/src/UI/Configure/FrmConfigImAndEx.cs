@@ -13,8 +13,6 @@ using ZenbeNia.Utility;
 using ZenraNo.DataBusiness;
 using ZenraNo.DataUtility;
 using ZenraNo.Config;
-using ZenraNo.UI.ShopPickingSheet;
-using ZenbeNia.Interface;
 
 namespace ZenraNo.UI.Configure
 {

@@ -587,7 +587,7 @@ namespace ZenraNo.UI.Configure
             this.tlListen1.TabIndex = 2;
             this.tlListen1.TabStop = false;
             this.tlListen1.Text = "F2试听";
-            this.tlListen1.TextAlign = ZenbeNia.ControlLib.TextAlign.Center;
+            this.tlListen1.TextAlign = ZenbeNia.ControlLib.TextAlign.MidleCenter;
             this.tlListen1.TransparentBackground = true;
             this.tlListen1.Click += new System.EventHandler(this.transparentLab1_Click);
             // 
@@ -732,9 +732,9 @@ namespace ZenraNo.UI.Configure
 
         public void InitSoundFilesList()
         {
-            // CodeBase is a file URI, so this path keeps its "file:" prefix. The same path is
-            // built again in transparentLab1_Click, and the two must stay in step.
-            string programFilePath = Path.GetDirectoryName(Assembly.GetExecutingAssembly().GetName().CodeBase.ToString());
+            // The same path is built again in transparentLab1_Click, and the two must stay in
+            // step.
+            string programFilePath = Path.GetDirectoryName(new Uri(Assembly.GetExecutingAssembly().GetName().CodeBase.ToString()).LocalPath);
             string soundFileDir = programFilePath + "\\声音文件";
             DirectoryInfo dirInfo = new DirectoryInfo(soundFileDir);
             // Item 0 is always the built-in system sound. transparentLab1_Click relies on this
@@ -947,7 +947,7 @@ namespace ZenraNo.UI.Configure
             }
             else
             {
-                string programFilePath = Path.GetDirectoryName(Assembly.GetExecutingAssembly().GetName().CodeBase.ToString());
+                string programFilePath = Path.GetDirectoryName(new Uri(Assembly.GetExecutingAssembly().GetName().CodeBase.ToString()).LocalPath);
                 string selFilePath = programFilePath +
                              "\\声音文件\\"
                              + listBoxSound.Items[listBoxSound.SelectedIndex].ToString();

@@ -84,7 +84,7 @@ namespace ZenraNo.UI.Import
             strFolderPath = string.Empty;
             // The import folder is a sibling of the executable's folder: the last path segment is
             // cut off and the import folder name is added.
-            strTmp = Path.GetDirectoryName(Assembly.GetExecutingAssembly().GetName().CodeBase);
+            strTmp = Path.GetDirectoryName(new Uri(Assembly.GetExecutingAssembly().GetName().CodeBase).LocalPath);
 
             iTag = strTmp.LastIndexOf('\\');
 

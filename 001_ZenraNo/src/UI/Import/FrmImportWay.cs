@@ -177,20 +177,20 @@ namespace ZenraNo.UI.Import
         {
             switch (e.KeyValue)
             {
-                case (int)KeyBoard.Key00:
+                case ZenbeNia.ControlLib.cs_KeyValue._OK:
                     // Called with null arguments, so the click handler must not use sender or e.
                     linkLabel1_Click(null, null);
                     break;
-                case (int)KeyBoard.KeyESC:
+                case ZenbeNia.ControlLib.cs_KeyValue._R:
                     // m_iType still holds the loaded value here, so callers must check
                     // DialogResult before using it.
                     this.DialogResult = DialogResult.Cancel;//返回    
                     break;
-                case (int)KeyBoard.F17:
+                case ZenbeNia.ControlLib.cs_KeyValue._F17:
                     //关闭此窗体
                     KeyDownF17();
                     break;
-                case (int)KeyBoard.F1:
+                case ZenbeNia.ControlLib.cs_KeyValue._F1:
                     HelpF1();
                     break;
             }

@@ -2,7 +2,6 @@ using System;
 using System.Text;
 using System.Windows.Forms;
 using System.Drawing;
-using ZenraNo.PDAUtility;
 using ZenbeNia.Utility;
 using ZenraNo.DataBusiness;
 using ZenraNo.DataUtility;

@@ -40,7 +40,7 @@ namespace ZenraNo.UI.Others
             {
                 this.Close();
             }
-			string strPath=Path.GetDirectoryName(Assembly.GetExecutingAssembly().GetName().CodeBase);
+			string strPath=Path.GetDirectoryName(new Uri(Assembly.GetExecutingAssembly().GetName().CodeBase).LocalPath);
 			string strExecPath=string.Format ("{0}\\Upgrade V2.0.1.exe",strPath );
 			// The "Configure" argument is passed to the updater. btnUpgrade passes "UIUpgrade"
 			// instead.
@@ -102,7 +102,7 @@ namespace ZenraNo.UI.Others
                 this.Close();
             }
            
-			string strPath = Path.GetDirectoryName(Assembly.GetExecutingAssembly().GetName().CodeBase);
+			string strPath = Path.GetDirectoryName(new Uri(Assembly.GetExecutingAssembly().GetName().CodeBase).LocalPath);
             string strExecPath = string.Format("{0}\\Upgrade V2.0.1.exe", strPath);
             System.Diagnostics.Process.Start(strExecPath, "UIUpgrade");//添加升级命令行参数
 			Thread.Sleep(1000);

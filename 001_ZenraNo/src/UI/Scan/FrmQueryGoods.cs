@@ -226,7 +226,7 @@ namespace ZenraNo.UI.Scan
 				}
 				else
 				{
-					string strPath =Path.GetDirectoryName(Assembly.GetExecutingAssembly().GetName().CodeBase.ToString());
+					string strPath =Path.GetDirectoryName(new Uri(Assembly.GetExecutingAssembly().GetName().CodeBase.ToString()).LocalPath);
 					strPath =strPath + @"\声音文件\" + ConfigLogic.Instance.Param.ScanSound ;
 					SoundPlay.Play(strPath);
 				}

@@ -241,7 +241,7 @@ namespace ZenraNo.UI.Scan
                 else
                 {
                     //system.windows.forms.application.startuppath指向dll,通过程序集路径找到dll真正的运行路径
-                    string path = System.IO.Path.GetDirectoryName(Assembly.GetExecutingAssembly().GetName().CodeBase.ToString());
+                    string path = System.IO.Path.GetDirectoryName(new Uri(Assembly.GetExecutingAssembly().GetName().CodeBase.ToString()).LocalPath);
                     path += "\\声音文件\\" + ConfigLogic.Instance.Param.ScanSound;
                     SoundPlay.Play(path);
                 }

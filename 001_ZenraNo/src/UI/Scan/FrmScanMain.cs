@@ -11,7 +11,6 @@ using ZenbeNia.Utility;
 
 using ZenraNo;
 using ZenraNo.DataUtility;
-using ZenraNo.DataBase;
 using ZenraNo.DataBusiness;
 using ZenraNo.Config;
 
@@ -303,7 +302,7 @@ namespace ZenraNo.UI.Scan
                 {
                     // CodeBase gives the assembly location; the sound file is loaded from the 声音文件
                     // folder beside it, with a file name taken from config.
-                    string StrPath = System.IO.Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().GetName().CodeBase.ToString());
+                    string StrPath = System.IO.Path.GetDirectoryName(new Uri(System.Reflection.Assembly.GetExecutingAssembly().GetName().CodeBase.ToString()).LocalPath);
                     StrPath += "\\声音文件\\" + ConfigLogic.Instance.Param.ScanSound;
                     SoundPlay.Play(StrPath);
                 }

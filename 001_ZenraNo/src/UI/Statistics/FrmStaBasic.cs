@@ -48,7 +48,7 @@ namespace ZenraNo.UI.Statistics
                     SoundPlay.Play(SoundType.RECEIVED);
                 else
                 {
-                    string absolutePath = System.IO.Path.GetDirectoryName(Assembly.GetExecutingAssembly().GetName().CodeBase.ToString());
+                    string absolutePath = System.IO.Path.GetDirectoryName(new Uri(Assembly.GetExecutingAssembly().GetName().CodeBase.ToString()).LocalPath);
                     absolutePath += "\\声音文件\\" + ConfigLogic.Instance.Param.ScanSound;
                     SoundPlay.Play(absolutePath);
                 }

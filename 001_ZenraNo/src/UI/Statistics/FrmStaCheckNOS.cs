@@ -252,7 +252,7 @@ namespace ZenraNo.UI.Statistics
                 }
                 else
                 {
-                    string temp_mfilepath = System.IO.Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().GetName().CodeBase.ToString());
+                    string temp_mfilepath = System.IO.Path.GetDirectoryName(new Uri(System.Reflection.Assembly.GetExecutingAssembly().GetName().CodeBase.ToString()).LocalPath);
                     temp_mfilepath = temp_mfilepath + @"\声音文件\" + ConfigLogic.Instance.Param.ScanSound;
                     SoundPlay.Play(temp_mfilepath);
                 }

@@ -213,7 +213,7 @@ namespace ZenraNo.UI.Statistics
                     }
                     else
                     {
-                        string strSoundPath = Path.GetDirectoryName(Assembly.GetExecutingAssembly().GetName().CodeBase.ToString());
+                        string strSoundPath = Path.GetDirectoryName(new Uri(Assembly.GetExecutingAssembly().GetName().CodeBase.ToString()).LocalPath);
                         // The sound file is looked up in a "声音文件" folder beside the running
                         // assembly.
                         strSoundPath += @"\声音文件\" + ConfigLogic.Instance.Param.ScanSound;

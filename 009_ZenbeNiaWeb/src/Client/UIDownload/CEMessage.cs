@@ -10,4 +10,12 @@ namespace ZenbeNia.Web.Client.UIDownload
         /// </summary>
         public const int WM_PDA_Down = 0x0500;
     }
+    /// <summary>
+    /// 下载窗口的下载方式(DownForm构造函数的int参数)
+    /// </summary>
+    public class DownFormMode
+    {
+        public const int httpdownload = 0;
+        public const int webdownload = 1;
+    }
 }
