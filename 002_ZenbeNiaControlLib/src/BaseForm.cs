@@ -19,6 +19,8 @@ namespace ZenbeNia.ControlLib
 		public BaseForm():base()
 		{
 			this.InitializeComponent();
+			// Full screen at the top left, as on the device (no window manager places it here).
+			this.StartPosition = System.Windows.Forms.FormStartPosition.Manual;
 
 		}
 
