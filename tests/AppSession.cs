@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using Xunit;
 using ZenraNo.Config;
 using ZenraNo.UI;
@@ -20,13 +21,7 @@ namespace ZenraNo.Tests
         /// <summary>Runs body(main menu) on the UI thread against fresh first-start databases; config lets a test change Inven.cfg values first.</summary>
         public static void Run(Action<FrmMain> body, Action<Entity.ConfigEntity> config = null)
         {
-            string oldCwd = Environment.CurrentDirectory;
-            byte[][] saved = State.Select(f => File.Exists(Path.Combine(Dir, f)) ? File.ReadAllBytes(Path.Combine(Dir, f)) : null).ToArray();
-            File.Delete(Path.Combine(Dir, "ResidentFlash", "PDSP.sdf"));
-            try
-            {
-                Environment.CurrentDirectory = Dir;
-                FormTestHelper.Ui(() =>
+            KeepFiles(() => FormTestHelper.Ui(() =>
                 {
                     ConfigLogic.Initialize(new Entity.ConfigEntity());
                     if (config != null) { config(ConfigLogic.Instance.Param); ConfigLogic.Instance.SaveConfig(); }
@@ -42,7 +37,19 @@ namespace ZenraNo.Tests
                         main.Dispose();
                         DBAccess.DBAccess.DeInit();
                     }
-                });
+                }));
+        }
+
+        /// <summary>Runs body in the program's folder with PDSP.sdf missing (a first start), then puts the files beside the program and its settings back.</summary>
+        public static void KeepFiles(Action body)
+        {
+            string oldCwd = Environment.CurrentDirectory;
+            byte[][] saved = State.Select(f => File.Exists(Path.Combine(Dir, f)) ? File.ReadAllBytes(Path.Combine(Dir, f)) : null).ToArray();
+            File.Delete(Path.Combine(Dir, "ResidentFlash", "PDSP.sdf"));
+            try
+            {
+                Environment.CurrentDirectory = Dir;
+                body();
             }
             finally
             {
@@ -53,6 +60,9 @@ namespace ZenraNo.Tests
                     if (saved[i] != null) File.WriteAllBytes(path, saved[i]);
                     else if (File.Exists(path)) File.Delete(path);
                 }
+                // The settings are loaded once a process: load the restored Inven.cfg again.
+                typeof(ConfigLogic).GetField("_instance", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, Activator.CreateInstance(typeof(ConfigLogic), true));
+                ConfigLogic.Initialize(new Entity.ConfigEntity());
             }
         }
     }

@@ -10,21 +10,13 @@ namespace ZenraNo.Tests
 {
     public class ProgramTests
     {
-        static readonly string Dir = Path.GetDirectoryName(new Uri(typeof(FrmLogin).Assembly.CodeBase).LocalPath);
-        // What a start writes beside the program; put back afterwards so tests leave no state.
-        static readonly string[] State = { "PD.sdf", "PDSP.sdf", "Inven.cfg", Path.Combine("ResidentFlash", "PDSP.sdf") };
-
         [Fact]
         public void StartOpensBothDatabasesAndOkShowsTheMainMenu()
         {
-            string oldCwd = Environment.CurrentDirectory;
-            byte[][] saved = State.Select(f => File.Exists(Path.Combine(Dir, f)) ? File.ReadAllBytes(Path.Combine(Dir, f)) : null).ToArray();
-            File.Delete(Path.Combine(Dir, "ResidentFlash", "PDSP.sdf"));
             object dirUsers = null, indirUsers = null;
             string[] menu = null;
-            try
+            AppSession.KeepFiles(() =>
             {
-                Environment.CurrentDirectory = Dir;
                 FormTestHelper.Ui(() =>
                 {
                     DateTime deadline = DateTime.Now.AddSeconds(60);
@@ -59,21 +51,11 @@ namespace ZenraNo.Tests
                     timer.Dispose();
                 });
                 // PDSP.sdf was missing, so the start copied it from PD.sdf and opened both.
-                Assert.True(File.Exists(Path.Combine(Dir, "ResidentFlash", "PDSP.sdf")));
+                Assert.True(File.Exists(Path.Combine(AppSession.Dir, "ResidentFlash", "PDSP.sdf")));
                 Assert.True(Convert.ToInt32(dirUsers) > 0);
                 Assert.Equal(dirUsers, indirUsers);
                 Assert.Equal(new[] { "参数设置", "商品扫描", "数据删除", "数据导入", "数据导出", "数据查询" }.OrderBy(t => t), menu);
-            }
-            finally
-            {
-                Environment.CurrentDirectory = oldCwd;
-                for (int i = 0; i < State.Length; i++)
-                {
-                    string path = Path.Combine(Dir, State[i]);
-                    if (saved[i] != null) File.WriteAllBytes(path, saved[i]);
-                    else if (File.Exists(path)) File.Delete(path);
-                }
-            }
+            });
         }
     }
 }

@@ -57,6 +57,8 @@ namespace ZenbeNia.ControlLib
         public AsyncExecuteForm()
         {
             InitializeComponent();
+            // 与CE一样构造时即建窗口句柄：进度条线程在窗体显示前就经它BeginInvoke
+            CreateHandle();
             //隐藏光标
             Cursor.Hide();
         }
@@ -335,6 +337,8 @@ namespace ZenbeNia.ControlLib
             // The default overloads pass 0, so an auto-closing task form closes almost at once
             // after finishing.
             Instance.closetime = Time;
+            // Mono毁掉关闭后的模式窗口句柄：再次显示前重建，进度条线程才能BeginInvoke
+            if (!Instance.IsHandleCreated) Instance.CreateHandle();
 
             if (!Instance.progressBarEx1.Visible)
                 Instance.progressBarEx1.Visible = true;

@@ -69,7 +69,8 @@ namespace ZenraNo.DBAccess
             //设置间接数据库存放路径,数据库文件名
             if (strFlashOrST.Equals("F"))
             {
-                sqlceIndir.AbsolutePath = "ResidentFlash";  
+                // Full path: Mono's File.Exists misses a relative path joined with "\\".
+                sqlceIndir.AbsolutePath = Path.GetFullPath("ResidentFlash");  
             }
             else
             {

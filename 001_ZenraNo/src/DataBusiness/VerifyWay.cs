@@ -114,6 +114,7 @@ namespace ZenraNo.DataBusiness
         {
             int iResult = 1;
             string strCmd = string.Format("Select InUsage,Item,Value from VerifyWay where InUsage = 1 Order by Item");
+            listVeri.Clear();
             try
             {
                 DBAccess.DBAccess.DALDir.ExecuteReader(strCmd, delegate(System.Data.IDataReader dr)
@@ -123,7 +124,7 @@ namespace ZenraNo.DataBusiness
                         VerifyWayEntity ven = new VerifyWayEntity();
                         ven.iItem = dr.IsDBNull(1) ? 0 : dr.GetInt32(1);
                         ven.strValue = dr.IsDBNull(2) ? string.Empty : dr.GetString(2);
-                        // Rows are appended to the existing list, which UpdateInUsage writes back.
+                        // The list is refilled on each load; UpdateInUsage writes it back.
                         listVeri.Add(ven);
                     }
                 });

@@ -604,6 +604,8 @@ namespace ZenraNo.UI
                 SaveFileDialog saveFileDialog = new SaveFileDialog();
                 saveFileDialog.InitialDirectory = strPath;
                 saveFileDialog.Filter = "txt Files(*.txt)|*.txt";
+                // 与CE的对话框一样返回所输入的名字，".txt"由下面加上
+                saveFileDialog.AddExtension = false;
                 // Any export type other than "0" reads a position from column 1, so dtInit must
                 // then have at least two columns.
                 if (strExportType.Equals("0"))

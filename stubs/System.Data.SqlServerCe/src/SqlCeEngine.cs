@@ -41,11 +41,13 @@ namespace System.Data.SqlServerCe
         private static void Rebuild(string path, string fresh)
         {
             // The damaged file is only read, on a connection of its own: once SQLite has met the
-            // damage, a connection that writes fails too.
-            using (SqliteConnection damaged = new SqliteConnection("Data Source=" + path + ";FailIfMissing=True"))
+            // damage, a connection that writes fails too. It runs no pragma that reads the file at Open.
+            using (SqliteConnection damaged = new SqliteConnection("Data Source=" + path + ";FailIfMissing=True;Journal Mode=Default;Synchronous=Full"))
             using (SqliteConnection db = new SqliteConnection("Data Source=" + fresh))
             {
                 damaged.Open();
+                // Lets SQLite read a file shorter than its header says (a truncated file), as .recover does.
+                Execute(damaged, "PRAGMA writable_schema=ON", new object[0]);
                 db.Open();
                 // Tables first, then the indexes on them.
                 List<string[]> schema = new List<string[]>();

@@ -54,6 +54,7 @@ namespace ZenraNo.UI.Others
             this.tspOK.Location = new System.Drawing.Point(28, 0);
             this.tspOK.Size = new System.Drawing.Size(98, 25);
             this.tspOK.Text = "OK保存修改";
+            this.tspOK.Click += new System.EventHandler(this.tspOK_Click);
             // 
             // tspExit
             // 

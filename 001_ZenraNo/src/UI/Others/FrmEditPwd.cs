@@ -197,6 +197,10 @@ namespace ZenraNo.UI.Others
                 e.Handled = true;
             }
         }
+        private void tspOK_Click(object sender, EventArgs e)
+        {
+            this.KeyDownOK();
+        }
         private void tbPrompt_KeyPress(object sender, KeyPressEventArgs e)
         {
             if (e.KeyChar == '\'' || e.KeyChar == '"' || e.KeyChar == '\\' || e.KeyChar == '/' || e.KeyChar == '%')

@@ -1416,6 +1416,7 @@ namespace ZenraNo.UI.Scan
             // 
             this.listView.Font = new System.Drawing.Font("Tahoma", 9F, System.Drawing.FontStyle.Regular);
             this.listView.FullRowSelect = true;
+            this.listView.MultiSelect = false; // one selected row, as the device's list has
             this.listView.Location = new System.Drawing.Point(0, 42);
             this.listView.Name = "listView";
             this.listView.Size = new System.Drawing.Size(240, 207);

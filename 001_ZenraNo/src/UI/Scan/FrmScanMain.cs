@@ -370,7 +370,7 @@ namespace ZenraNo.UI.Scan
         private void tspOK_Click(object sender, EventArgs e)
         {
             //焦点为表格
-            if (this.dataGrid.Focused)
+            if (this.dataGrid.ContainsFocus) // Mono's DataGrid hands its focus to its edit box
             {
                 //判断有无选中数据
                 if (dataGrid.CurrentRowIndex < 0) return;

@@ -181,10 +181,10 @@ namespace ZenraNo.UI.Statistics
             int m = 0;
             int iTop = 0;
             int iDisWidth = Screen.PrimaryScreen.Bounds.Width;
-            // Screens narrower than 250 pixels get shorter rows and tighter spacing: 14 + 3 pixels
-            // per row instead of 19 + 4.
-            int iheight = (iDisWidth < 250) ? 14 : 19;
-            int pading = (iDisWidth < 250) ? 3 : 4;
+            // Screens narrower than 250 pixels get shorter rows and tighter spacing: 16 + 1 pixels
+            // per row instead of 19 + 4 (a label lower than 16 pixels shows no text under Mono).
+            int iheight = (iDisWidth < 250) ? 16 : 19;
+            int pading = (iDisWidth < 250) ? 1 : 4;
             // First pass counts the enabled columns so the label array can be sized before the
             // labels are created.
             for (int i = 2; i < 13; i++)

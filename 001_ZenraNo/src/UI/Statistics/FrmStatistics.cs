@@ -137,12 +137,11 @@ namespace ZenraNo.UI.Statistics
         }
 
         /// <summary>
-        /// This calls the base handler directly, so tapping the toolbar OK does not run the menu
-        /// dispatch in this class's KeyDownOK.
+        /// Tapping the toolbar OK opens the chosen query, as the OK key does.
         /// </summary>
         private void tspOK_Click(object sender, EventArgs e)
         {
-            base.KeyDownOK();
+            this.KeyDownOK();
         }
 
         #region 设计器由于改动
