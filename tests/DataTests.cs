@@ -19,7 +19,7 @@ namespace ZenraNo.Tests
         public DataTests()
         {
             Directory.CreateDirectory(dir);
-            File.Copy(Path.Combine(Path.GetDirectoryName(new Uri(typeof(DataTests).Assembly.CodeBase).LocalPath), "PD.sdf"), Path.Combine(dir, "PD.sdf"));
+            File.Copy(Path.Combine(AppSession.Dir, "PD.sdf"), Path.Combine(dir, "PD.sdf"));
             dal.AbsolutePath = dir;
             dal.SqlceDatabaseName = "PD.sdf";
         }

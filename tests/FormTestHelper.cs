@@ -55,8 +55,8 @@ namespace ZenraNo.Tests
             Pump();
         }
 
-        /// <summary>Runs open(); every modal dialog it shows gets act(dialog) if given (which must close it), else answer; returns the dialogs' texts, one a line.</summary>
-        public static string AnswerDialogs(Action open, DialogResult answer = DialogResult.OK, Action<Form> act = null)
+        /// <summary>Runs open(); every modal dialog it shows gets act(dialog), which must close it; returns the dialogs' texts, one a line.</summary>
+        public static string AnswerDialogs(Action open, Action<Form> act)
         {
             List<string> texts = new List<string>();
             Form answered = null;
@@ -72,7 +72,7 @@ namespace ZenraNo.Tests
                 hidden = (s, e) => { if (!dialog.Visible) { answered = null; dialog.VisibleChanged -= hidden; } };
                 dialog.VisibleChanged += hidden;
                 texts.Add(DialogText(dialog));
-                if (act != null) act(dialog); else dialog.DialogResult = answer;
+                act(dialog);
             };
             timer.Start();
             try { open(); }

@@ -33,7 +33,7 @@ namespace ZenraNo.Tests
         {
             Db.DALDir.ExecuteNonQuery("insert into GdInfo(GdBarCode,GdCode,GdName,GdStock,GdPrice) values ('6901234567890','A001','苹果',10,3.5),('6909876543210','B002','香蕉',5,2.25)", false);
             var seen = new HashSet<Form>();
-            FormTestHelper.AnswerDialogs(() => Click(Get<Control>(main, "btnScan")), DialogResult.Yes, d =>
+            FormTestHelper.AnswerDialogs(() => Click(Get<Control>(main, "btnScan")), d =>
             {
                 // The forms below an open dialog come round again; each is driven once. The loading form closes itself.
                 if (d is ZenbeNia.ControlLib.AsyncExecuteForm || !seen.Add(d)) return;

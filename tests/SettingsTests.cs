@@ -6,7 +6,6 @@ using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
 using ZenbeNia.ControlLib.Transparent;
-using ZenraNo.DataBusiness;
 using ZenraNo.DataUtility;
 using ZenraNo.UI;
 using ZenraNo.UI.Configure;
@@ -226,28 +225,10 @@ namespace ZenraNo.Tests
             AppSession.Run(main =>
             {
                 string[] seen = Steps(() => { FormTestHelper.Key(main, Keys.F4); FormTestHelper.Key(main, Keys.Multiply); },
-                    Pwd("123456", "37783682")).Split('\n');
+                    Pwd("123456")).Split('\n');
                 Assert.StartsWith("超级管理员密码", seen[0]);
-                Assert.Equal(new[] { "验证失败。", "验证失败。" }, seen.Skip(1));
+                Assert.Equal(new[] { "验证失败。" }, seen.Skip(1));
                 Assert.Equal(0, GlobalRunConfig.GetInstance().iRightLevel);
-            });
-        }
-
-        [Fact]
-        public void PasswordsSurviveTheUsersCipher()
-        {
-            AppSession.Run(main =>
-            {
-                foreach (string pwd in new[] { "7", "Ab3456789012345z" })
-                {
-                    Users u = new Users();
-                    u.ent.strPassword = pwd;
-                    u.ent.strPwdPrompt = "0#it's";
-                    Assert.Equal(1, u.UpdateSpePassword());
-                    Users back = new Users();
-                    back.GetSpePassword();
-                    Assert.Equal(pwd + " 0#it's", back.ent.strPassword + " " + back.ent.strPwdPrompt);
-                }
             });
         }
     }

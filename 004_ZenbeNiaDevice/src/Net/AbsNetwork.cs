@@ -64,23 +64,11 @@ namespace ZenbeNia.Device.Net
         }
 
         /// <summary>
-        /// 根据信号量获取信号的类型, banded as NetworkUtility.GetSemaphore does.
+        /// 根据信号量获取信号的类型, banded by NetworkUtility.GetSemaphore.
         /// </summary>
         public SemaphoreType GetSemaphore(int signal)
         {
-            if (signal > 32 || signal < 1)
-            {
-                return SemaphoreType.NoConnect;
-            }
-            if (signal >= 20)
-            {
-                return SemaphoreType.xHigh;
-            }
-            if (signal >= 15)
-            {
-                return SemaphoreType.Normal;
-            }
-            return signal >= 8 ? SemaphoreType.Low : SemaphoreType.xLow;
+            return NetworkUtility.GetSemaphore(signal);
         }
 
         protected void OnConnecting(string msg)

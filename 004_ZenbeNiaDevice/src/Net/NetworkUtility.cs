@@ -210,7 +210,7 @@ namespace ZenbeNia.Device.Net
         /// <summary>
         /// 根据信号量获取信号的类型..
         /// </summary>
-        public SemaphoreType GetSemaphore(int signal)
+        public static SemaphoreType GetSemaphore(int signal)
         {
             // A value of 99, any value above 32, and any value below 1 all give NoConnect. For
             // example, 18 gives Normal, 10 gives Low and 3 gives xLow.
