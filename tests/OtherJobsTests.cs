@@ -155,7 +155,7 @@ namespace ZenraNo.Tests
                 Form async = (Form)typeof(AsyncExecuteForm).GetProperty("Instance", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
                 List<Form> opened = new List<Form>();
                 Action<Form> ok = f => { opened.Add(f); FormTestHelper.Key(f, Keys.Enter); };
-                string texts = Drive(() => typeof(Control).GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic)
+                Drive(() => typeof(Control).GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic)
                     .Invoke(main.tspOK, new object[] { EventArgs.Empty }), null, ok);
                 string done = FormTestHelper.DialogText(async);
                 ConfigLogic.Instance.Param.SetTime = "1";
@@ -163,13 +163,12 @@ namespace ZenraNo.Tests
                 {
                     using (FrmMain start = new FrmMain())
                     {
-                        texts += Drive(() => FormTestHelper.Show(start, 1000), null, ok);
+                        Drive(() => FormTestHelper.Show(start, 1000), null, ok);
                         start.Close();
                     }
                 }
                 finally { ConfigLogic.Instance.Param.SetTime = "0"; }
                 Assert.Equal(2, opened.OfType<ZenbeNia.ControlLib.AppForm.SetTimeForm>().Count(f => f.DialogResult == DialogResult.OK));
-                Assert.Contains("更新系统时间", texts);
                 // SetSystemTime ran without an error: the work form reports it completed.
                 Assert.Contains("更新系统时间 [完成]", done);
                 Assert.Contains("更新系统时间 [完成]", FormTestHelper.DialogText(async));

@@ -101,6 +101,7 @@ namespace ZenraNo.UI
             this.dgDelete.Font = new System.Drawing.Font("Arial", 9F, System.Drawing.FontStyle.Regular);
             this.dgDelete.Location = new System.Drawing.Point(0, 0);
             this.dgDelete.Name = "dgDelete";
+            this.dgDelete.ReadOnly = true; // as on the device: no edited cells and no new row
             this.dgDelete.Size = new System.Drawing.Size(240, 269);
             this.dgDelete.TabIndex = 0;
             //

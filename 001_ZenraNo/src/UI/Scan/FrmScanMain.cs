@@ -634,6 +634,7 @@ namespace ZenraNo.UI.Scan
             this.dataGrid.Location = new System.Drawing.Point(0, 58);
             this.dataGrid.Name = "dataGrid";
             this.dataGrid.RowHeadersVisible = false;
+            this.dataGrid.ReadOnly = true; // as on the device: no edited cells and no new row
             this.dataGrid.Size = new System.Drawing.Size(241, 217);
             this.dataGrid.TabIndex = 3;
             this.dataGrid.DoubleClick += new System.EventHandler(this.dataGrid_DoubleClick);
