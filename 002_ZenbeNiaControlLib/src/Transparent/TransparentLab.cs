@@ -15,6 +15,8 @@ namespace ZenbeNia.ControlLib.Transparent
             this.ClientSize = new Size(100, 20);
             this.BackColor = Color.FromArgb(53, 57, 82);
             this.TabStop = false;
+            // Nor by a tap, as on the device (the desktop gives a clicked control the focus).
+            this.SetStyle(ControlStyles.Selectable, false);
         }
 
         /// <summary>
