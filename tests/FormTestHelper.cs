@@ -88,6 +88,12 @@ namespace ZenraNo.Tests
             return string.Join(" ", new[] { dialog.Text }.Concat(All(dialog).OfType<Label>().Select(l => l.Text)).ToArray());
         }
 
+        /// <summary>A form's field by name, private ones too (the forms keep their controls in private fields).</summary>
+        public static T Field<T>(object o, string name)
+        {
+            return (T)o.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(o);
+        }
+
         /// <summary>The control and all controls nested in it.</summary>
         public static IEnumerable<Control> All(Control c)
         {

@@ -26,11 +26,6 @@ namespace ZenraNo.Tests
     {
         const string Admin = "123456";
 
-        static T Field<T>(object o, string name)
-        {
-            return (T)o.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(o);
-        }
-
         /// <summary>Runs open(); a password form gets pw() (and R once it has refused), the async work form closes itself, each
         /// job form (BaseForm) gets body once after its modal loop has started and DelayLoad has run, any other dialog Yes. Returns the dialogs' texts.</summary>
         static string Drive(Action open, Func<string> pw, Action<Form> body)
@@ -76,7 +71,7 @@ namespace ZenraNo.Tests
 
         static bool IsOpen(IDALayer db)
         {
-            DbConnection conn = Field<DbConnection>(db, "_conn");
+            DbConnection conn = FormTestHelper.Field<DbConnection>(db, "_conn");
             return conn != null && conn.State == ConnectionState.Open;
         }
 
@@ -97,7 +92,7 @@ namespace ZenraNo.Tests
                 }
                 string pw = "000000";
                 string[] after = new string[3];
-                string texts = Drive(() => FormTestHelper.Key(Field<Control>(main, "btnDelete"), Keys.Enter), () => pw, f =>
+                string texts = Drive(() => FormTestHelper.Key(FormTestHelper.Field<Control>(main, "btnDelete"), Keys.Enter), () => pw, f =>
                 {
                     FrmDel del = (FrmDel)f;
                     FormTestHelper.Key(del, Keys.Back);
@@ -127,17 +122,17 @@ namespace ZenraNo.Tests
             File.Delete(log);
             try
             {
-                AppSession.Run(main => Drive(() => FormTestHelper.Key(Field<Control>(main, "btnConfig"), Keys.Enter), () => Admin, f =>
+                AppSession.Run(main => Drive(() => FormTestHelper.Key(FormTestHelper.Field<Control>(main, "btnConfig"), Keys.Enter), () => Admin, f =>
                 {
                     if (f is FrmSysConfig)
                     {
-                        Field<RadioButton>(f, "rbUpgrade").Checked = true;
+                        FormTestHelper.Field<RadioButton>(f, "rbUpgrade").Checked = true;
                         FormTestHelper.Key(f, Keys.Enter);
                     }
                     else
                     {
-                        Field<Button>(f, "btnUpgradeAddress").PerformClick();
-                        Field<Button>(f, "btnUpgrade").PerformClick();
+                        FormTestHelper.Field<Button>(f, "btnUpgradeAddress").PerformClick();
+                        FormTestHelper.Field<Button>(f, "btnUpgrade").PerformClick();
                     }
                     f.Close();
                 }));
@@ -181,7 +176,7 @@ namespace ZenraNo.Tests
             AppSession.Run(main =>
             {
                 string menu = Drive(() => FormTestHelper.Key(main, Keys.F1), null, null);
-                string del = Drive(() => FormTestHelper.Key(Field<Control>(main, "btnDelete"), Keys.Enter), null, f =>
+                string del = Drive(() => FormTestHelper.Key(FormTestHelper.Field<Control>(main, "btnDelete"), Keys.Enter), null, f =>
                 {
                     FormTestHelper.Key(f, Keys.F1);
                     f.Close();
@@ -224,7 +219,7 @@ namespace ZenraNo.Tests
                     Drive(() => FormTestHelper.Key(login, Keys.Enter), null, f =>
                     {
                         driven.Add(f);
-                        if (f is FrmMain) FormTestHelper.Key(Field<Control>(f, "btnDelete"), Keys.Enter);
+                        if (f is FrmMain) FormTestHelper.Key(FormTestHelper.Field<Control>(f, "btnDelete"), Keys.Enter);
                         else FormTestHelper.Key(f, Keys.F17);
                     });
                     Assert.True(driven.Count == 2 && driven[1] is FrmDel);

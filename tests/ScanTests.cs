@@ -19,8 +19,6 @@ namespace ZenraNo.Tests
     {
         const BindingFlags Any = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
 
-        static T Get<T>(object o, string name) { return (T)o.GetType().GetField(name, Any).GetValue(o); }
-
         static void Click(Control c) { typeof(Control).GetMethod("OnClick", Any).Invoke(c, new object[] { EventArgs.Empty }); }
 
         static object Dir(string sql) { return Db.DALDir.ExecuteScalar(sql); }
@@ -33,16 +31,16 @@ namespace ZenraNo.Tests
         {
             Db.DALDir.ExecuteNonQuery("insert into GdInfo(GdBarCode,GdCode,GdName,GdStock,GdPrice) values ('6901234567890','A001','苹果',10,3.5),('6909876543210','B002','香蕉',5,2.25)", false);
             var seen = new HashSet<Form>();
-            FormTestHelper.AnswerDialogs(() => Click(Get<Control>(main, "btnScan")), d =>
+            FormTestHelper.AnswerDialogs(() => Click(FormTestHelper.Field<Control>(main, "btnScan")), d =>
             {
                 // The forms below an open dialog come round again; each is driven once. The loading form closes itself.
                 if (d is ZenbeNia.ControlLib.AsyncExecuteForm || !seen.Add(d)) return;
                 if (d is FrmScanMain)
                     d.BeginInvoke((Action)(() =>
                     {
-                        Get<TextBox>(d, "tbCheckID").Text = "pd01";
+                        FormTestHelper.Field<TextBox>(d, "tbCheckID").Text = "pd01";
                         FormTestHelper.Key(d, Keys.Enter);
-                        Get<TextBox>(d, "tbPositionID").Text = "a1";
+                        FormTestHelper.Field<TextBox>(d, "tbPositionID").Text = "a1";
                         FormTestHelper.Key(d, Keys.Enter);
                         d.Close();
                     }));
@@ -69,14 +67,14 @@ namespace ZenraNo.Tests
 
         static void Type(FrmScanDetail f, string bar)
         {
-            Get<TextBox>(f, "tbBarcode").Text = bar;
+            FormTestHelper.Field<TextBox>(f, "tbBarcode").Text = bar;
             FormTestHelper.Key(f, Keys.Enter);
         }
 
         /// <summary>Enter after the text box of a dialog (FrmPassword, FrmModifyQty, FrmQueryGoods) is filled.</summary>
         static void Enter(Form d, string box, string text)
         {
-            d.BeginInvoke((Action)(() => { Get<TextBox>(d, box).Text = text; FormTestHelper.Key(d, Keys.Enter); }));
+            d.BeginInvoke((Action)(() => { FormTestHelper.Field<TextBox>(d, box).Text = text; FormTestHelper.Key(d, Keys.Enter); }));
         }
 
         static void ScanFile(params string[] bars)
@@ -100,8 +98,8 @@ namespace ZenraNo.Tests
                     Type(f, "A001");
                     FormTestHelper.Key(f, Keys.F20);
                     Type(f, "B002");
-                    shown = Get<Label>(f, "lbQty").Text;
-                    rows = Get<ListView>(f, "listView").Items.Cast<ListViewItem>().Select(i => i.Text + "=" + i.SubItems[1].Text).ToArray();
+                    shown = FormTestHelper.Field<Label>(f, "lbQty").Text;
+                    rows = FormTestHelper.Field<ListView>(f, "listView").Items.Cast<ListViewItem>().Select(i => i.Text + "=" + i.SubItems[1].Text).ToArray();
                 });
                 Assert.Equal("请确认要增加当前盘点单据吗？", texts);
                 Assert.Equal(1L, Dir("select count(*) from CheckMain where ShopID='000000' and CheckID='PD01' and PositionID='A1'"));
@@ -127,11 +125,11 @@ namespace ZenraNo.Tests
                     Type(f, "B002");
                     Type(f, "6901234567890"); // A001 again: its row is the one chosen
                     FormTestHelper.Key(f, Keys.F4);
-                    shown = Get<Label>(f, "lbQty").Text;
+                    shown = FormTestHelper.Field<Label>(f, "lbQty").Text;
                 }, d =>
                 {
                     if (d is FrmPassword) Enter(d, "tbPassword", "123456");
-                    else if (d is FrmModifyQty) { asked = Get<Label>(d, "lbBarcode").Text; Enter(d, "tbQty", "5"); }
+                    else if (d is FrmModifyQty) { asked = FormTestHelper.Field<Label>(d, "lbBarcode").Text; Enter(d, "tbQty", "5"); }
                     else return false;
                     return true;
                 });
@@ -159,10 +157,10 @@ namespace ZenraNo.Tests
                     if (!(d is FrmQueryGoods)) return false;
                     d.BeginInvoke((Action)(() =>
                     {
-                        Get<TextBox>(d, "tbBarcode").Text = "6901234567890";
+                        FormTestHelper.Field<TextBox>(d, "tbBarcode").Text = "6901234567890";
                         FormTestHelper.Key(d, Keys.Enter);
-                        bar = Get<Label>(d, "lbBar").Text;
-                        qty = Get<Label>(d, "lbGoodsQty").Text;
+                        bar = FormTestHelper.Field<Label>(d, "lbBar").Text;
+                        qty = FormTestHelper.Field<Label>(d, "lbGoodsQty").Text;
                         FormTestHelper.Key(d, Keys.Escape);
                     }));
                     return true;

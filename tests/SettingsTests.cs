@@ -29,11 +29,6 @@ namespace ZenraNo.Tests
             });
         }
 
-        static T F<T>(object o, string name)
-        {
-            return (T)o.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(o);
-        }
-
         // Works on a dialog outside the timer tick, so that the message boxes it opens get answered; then closes it.
         static Action<Form> Do<T>(Action<T> a) where T : Form
         {
@@ -52,7 +47,7 @@ namespace ZenraNo.Tests
             {
                 foreach (string text in texts.Where(t => Open(d)))
                 {
-                    F<TextBox>(d, "tbPassword").Text = text;
+                    FormTestHelper.Field<TextBox>(d, "tbPassword").Text = text;
                     FormTestHelper.Key(d, Keys.Enter);
                 }
                 if (Open(d)) FormTestHelper.Key(d, Keys.Escape);
@@ -92,9 +87,9 @@ namespace ZenraNo.Tests
             {
                 string seen = Steps(Menu(main, "参数设置"), Pwd("123456"), Ok, Do<FrmParaConfig>(d =>
                 {
-                    F<ComboBox>(d, "cbImport").SelectedIndex = 0;
-                    F<ComboBox>(d, "cbModifyNumPW").SelectedIndex = 1;
-                    F<ComboBox>(d, "cbExitPassword").SelectedIndex = 1;
+                    FormTestHelper.Field<ComboBox>(d, "cbImport").SelectedIndex = 0;
+                    FormTestHelper.Field<ComboBox>(d, "cbModifyNumPW").SelectedIndex = 1;
+                    FormTestHelper.Field<ComboBox>(d, "cbExitPassword").SelectedIndex = 1;
                     FormTestHelper.Key(d, Keys.Enter);
                 }));
                 Assert.Contains("配置保存成功。", seen);
@@ -122,40 +117,40 @@ namespace ZenraNo.Tests
                 using (FormTestHelper.Show(new FrmMain(), 1000)) { }
                 GlobalRunConfig.GetInstance().iRightLevel = 2;
                 Steps(Menu(main, "参数设置"), Pwd("123456"),
-                    Do<FrmSysConfig>(d => { F<RadioButton>(d, "rbScan").Checked = true; FormTestHelper.Key(d, Keys.Enter); }),
+                    Do<FrmSysConfig>(d => { FormTestHelper.Field<RadioButton>(d, "rbScan").Checked = true; FormTestHelper.Key(d, Keys.Enter); }),
                     Do<FrmSysConfigScan>(d =>
                     {
-                        F<ComboBox>(d, "cbVerifyWay").SelectedIndex = 2;
-                        F<ComboBox>(d, "cbScanDisplayWay").SelectedIndex = 1;
-                        F<NumericUpDown>(d, "nuDisplayRows").Value = 5;
-                        F<ComboBox>(d, "cbQtyInput").SelectedIndex = 0;
-                        F<ComboBox>(d, "cbOutIn").SelectedIndex = 1;
+                        FormTestHelper.Field<ComboBox>(d, "cbVerifyWay").SelectedIndex = 2;
+                        FormTestHelper.Field<ComboBox>(d, "cbScanDisplayWay").SelectedIndex = 1;
+                        FormTestHelper.Field<NumericUpDown>(d, "nuDisplayRows").Value = 5;
+                        FormTestHelper.Field<ComboBox>(d, "cbQtyInput").SelectedIndex = 0;
+                        FormTestHelper.Field<ComboBox>(d, "cbOutIn").SelectedIndex = 1;
                         FormTestHelper.Key(d, Keys.Enter);
-                        F<TabControl>(d, "tabScanConfig").SelectedIndex = 1;
-                        F<ComboBox>(d, "cbCutLen").SelectedIndex = 1;
-                        F<NumericUpDown>(d, "nuCutLen").Value = 2;
-                        F<ComboBox>(d, "cblenResWay").SelectedIndex = 2;
-                        F<NumericUpDown>(d, "nuSmall").Value = 8;
-                        F<NumericUpDown>(d, "nuBig").Value = 13;
+                        FormTestHelper.Field<TabControl>(d, "tabScanConfig").SelectedIndex = 1;
+                        FormTestHelper.Field<ComboBox>(d, "cbCutLen").SelectedIndex = 1;
+                        FormTestHelper.Field<NumericUpDown>(d, "nuCutLen").Value = 2;
+                        FormTestHelper.Field<ComboBox>(d, "cblenResWay").SelectedIndex = 2;
+                        FormTestHelper.Field<NumericUpDown>(d, "nuSmall").Value = 8;
+                        FormTestHelper.Field<NumericUpDown>(d, "nuBig").Value = 13;
                         FormTestHelper.Key(d, Keys.Enter);
-                        F<TabControl>(d, "tabScanConfig").SelectedIndex = 2;
-                        F<RadioButton>(d, "rbKSMSep").Checked = true;
-                        F<Button>(d, "btnKSMSepCF").PerformClick();
-                        F<RadioButton>(d, "rbKSMLen").Checked = true;
-                        F<Button>(d, "btnKSMLenCF").PerformClick();
+                        FormTestHelper.Field<TabControl>(d, "tabScanConfig").SelectedIndex = 2;
+                        FormTestHelper.Field<RadioButton>(d, "rbKSMSep").Checked = true;
+                        FormTestHelper.Field<Button>(d, "btnKSMSepCF").PerformClick();
+                        FormTestHelper.Field<RadioButton>(d, "rbKSMLen").Checked = true;
+                        FormTestHelper.Field<Button>(d, "btnKSMLenCF").PerformClick();
                     }),
                     Do<FrmSysConfigBarSplitSep>(d =>
                     {
-                        F<TextBox>(d, "tbSep1").Text = "/";
-                        F<TextBox>(d, "tbSep2").Text = "-";
+                        FormTestHelper.Field<TextBox>(d, "tbSep1").Text = "/";
+                        FormTestHelper.Field<TextBox>(d, "tbSep2").Text = "-";
                         FormTestHelper.Key(d, Keys.Enter);
                     }),
                     Do<FrmSysConfigBarSplitLen>(d =>
                     {
-                        F<NumericUpDown>(d, "nuFirst").Value = 5;
-                        F<NumericUpDown>(d, "nuColor").Value = 2;
-                        F<NumericUpDown>(d, "nuSize").Value = 3;
-                        F<ComboBox>(d, "cbOrder").SelectedIndex = 1;
+                        FormTestHelper.Field<NumericUpDown>(d, "nuFirst").Value = 5;
+                        FormTestHelper.Field<NumericUpDown>(d, "nuColor").Value = 2;
+                        FormTestHelper.Field<NumericUpDown>(d, "nuSize").Value = 3;
+                        FormTestHelper.Field<ComboBox>(d, "cbOrder").SelectedIndex = 1;
                         FormTestHelper.Key(d, Keys.Enter);
                     }));
                 Assert.Equal("12,20,30,41,51,60", string.Join(",", DBAccess.DBAccess.DALDir.ExecuteTable(
@@ -183,14 +178,14 @@ namespace ZenraNo.Tests
             AppSession.Run(main =>
             {
                 string seen = Steps(Menu(main, "参数设置"), Pwd("123456"), Ok,
-                    Do<FrmParaConfig>(d => F<Button>(d, "btnPwd").PerformClick()), Do<FrmEditPwd>(d =>
+                    Do<FrmParaConfig>(d => FormTestHelper.Field<Button>(d, "btnPwd").PerformClick()), Do<FrmEditPwd>(d =>
                     {
-                        F<TextBox>(d, "tbOld").Text = "654321";
-                        F<TextBox>(d, "tbNew1").Text = F<TextBox>(d, "tbNew2").Text = "a1b2";
-                        F<ComboBox>(d, "cbPrompt").SelectedIndex = 2;
-                        F<TextBox>(d, "tbPrompt").Text = "深圳";
+                        FormTestHelper.Field<TextBox>(d, "tbOld").Text = "654321";
+                        FormTestHelper.Field<TextBox>(d, "tbNew1").Text = FormTestHelper.Field<TextBox>(d, "tbNew2").Text = "a1b2";
+                        FormTestHelper.Field<ComboBox>(d, "cbPrompt").SelectedIndex = 2;
+                        FormTestHelper.Field<TextBox>(d, "tbPrompt").Text = "深圳";
                         FormTestHelper.Key(d, Keys.Enter);
-                        F<TextBox>(d, "tbOld").Text = "123456";
+                        FormTestHelper.Field<TextBox>(d, "tbOld").Text = "123456";
                         FormTestHelper.Key(d, Keys.Enter);
                     }));
                 Assert.Contains("旧密码不正确。\n密码修改成功。", seen);
@@ -207,12 +202,12 @@ namespace ZenraNo.Tests
             AppSession.Run(main =>
             {
                 string seen = Steps(Menu(main, "参数设置"), Do<FrmPassword>(d => typeof(Control).GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic)
-                    .Invoke(F<LinkLabel>(d, "lbFetchPW"), new object[] { EventArgs.Empty })), Do<FrmFetchPwd>(d =>
+                    .Invoke(FormTestHelper.Field<LinkLabel>(d, "lbFetchPW"), new object[] { EventArgs.Empty })), Do<FrmFetchPwd>(d =>
                     {
-                        F<ComboBox>(d, "cbPrompt").SelectedIndex = 0;
-                        F<TextBox>(d, "tbPrompt").Text = "000000";
+                        FormTestHelper.Field<ComboBox>(d, "cbPrompt").SelectedIndex = 0;
+                        FormTestHelper.Field<TextBox>(d, "tbPrompt").Text = "000000";
                         FormTestHelper.Key(d, Keys.Enter);
-                        F<TextBox>(d, "tbPrompt").Text = "111111";
+                        FormTestHelper.Field<TextBox>(d, "tbPrompt").Text = "111111";
                         FormTestHelper.Key(d, Keys.Enter);
                     }));
                 Assert.Contains("密码答案验证通过。您的密码为:123456\n答案不正确。", seen);
