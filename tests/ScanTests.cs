@@ -25,10 +25,12 @@ namespace ZenraNo.Tests
 
         static object Indir(string sql) { return Db.DALIndir.ExecuteScalar(sql); }
 
-        /// <summary>Goods in GdInfo (as an import leaves them), then the main menu's scan button; check A1 of PD01 added in
-        /// FrmScanMain; detail(form) runs inside FrmScanDetail, which is closed afterwards. Returns the messages shown.</summary>
-        static string InScanDetail(FrmMain main, Action<FrmScanDetail> detail, Func<Form, bool> other = null)
+        /// <summary>Goods in GdInfo (as an import leaves them), then the main menu's scan button; check A1 of PD01 (or each
+        /// check and position of checks in turn) added in FrmScanMain; detail(form) runs inside each FrmScanDetail, which is
+        /// closed afterwards. Returns the messages shown.</summary>
+        static string InScanDetail(FrmMain main, Action<FrmScanDetail> detail, Func<Form, bool> other = null, params string[] checks)
         {
+            if (checks.Length == 0) checks = new[] { "pd01", "a1" };
             Db.DALDir.ExecuteNonQuery("insert into GdInfo(GdBarCode,GdCode,GdName,GdStock,GdPrice) values ('6901234567890','A001','苹果',10,3.5),('6909876543210','B002','香蕉',5,2.25)", false);
             var seen = new HashSet<Form>();
             FormTestHelper.AnswerDialogs(() => Click(FormTestHelper.Field<Control>(main, "btnScan")), d =>
@@ -38,10 +40,14 @@ namespace ZenraNo.Tests
                 if (d is FrmScanMain)
                     d.BeginInvoke((Action)(() =>
                     {
-                        FormTestHelper.Field<TextBox>(d, "tbCheckID").Text = "pd01";
-                        FormTestHelper.Key(d, Keys.Enter);
-                        FormTestHelper.Field<TextBox>(d, "tbPositionID").Text = "a1";
-                        FormTestHelper.Key(d, Keys.Enter);
+                        for (int i = 0; i < checks.Length; i += 2)
+                        {
+                            FormTestHelper.Field<TextBox>(d, "tbCheckID").Focus();
+                            FormTestHelper.Field<TextBox>(d, "tbCheckID").Text = checks[i];
+                            FormTestHelper.Key(d, Keys.Enter);
+                            FormTestHelper.Field<TextBox>(d, "tbPositionID").Text = checks[i + 1];
+                            FormTestHelper.Key(d, Keys.Enter);
+                        }
                         d.Close();
                     }));
                 else if (d is FrmScanDetail)
@@ -87,7 +93,7 @@ namespace ZenraNo.Tests
         [Fact]
         public void ScanIntoNewCheckAndPositionStoresTotalsAndScans()
         {
-            string shown = null;
+            string shown = null, second = null;
             string[] rows = null;
             AppSession.Run(main =>
             {
@@ -95,13 +101,22 @@ namespace ZenraNo.Tests
                 ScanFile("6901234567890");
                 string texts = InScanDetail(main, f =>
                 {
+                    if (f.strCheckID != "PD01")
+                    {
+                        // The second check number, added from the list, opens its own scan screen.
+                        second = f.strCheckID + "/" + f.strPositionID;
+                        Type(f, "A001");
+                        return;
+                    }
                     Type(f, "A001");
                     FormTestHelper.Key(f, Keys.F20);
                     Type(f, "B002");
                     shown = FormTestHelper.Field<Label>(f, "lbQty").Text;
                     rows = FormTestHelper.Field<ListView>(f, "listView").Items.Cast<ListViewItem>().Select(i => i.Text + "=" + i.SubItems[1].Text).ToArray();
-                });
-                Assert.Equal("请确认要增加当前盘点单据吗？", texts);
+                }, null, "pd01", "a1", "pd02", "b2");
+                Assert.Equal("请确认要增加当前盘点单据吗？\n请确认要增加当前盘点单据吗？", texts);
+                Assert.Equal("PD02/B2", second);
+                Assert.Equal("A001:1", Dir("select group_concat(GdBar||':'||CheckNum) from CheckDetail where CheckID='PD02' and PositionID='B2'"));
                 Assert.Equal(1L, Dir("select count(*) from CheckMain where ShopID='000000' and CheckID='PD01' and PositionID='A1'"));
                 Assert.Equal(1L, Dir("select count(*) from CreateAndDelLog where Content like '%PD01%A1%'"));
                 Assert.Equal("A001:2,B002:1", Dir("select group_concat(GdBar||':'||CheckNum) from (select * from CheckDetail where CheckID='PD01' and PositionID='A1' order by GdBar)"));
@@ -186,7 +201,7 @@ namespace ZenraNo.Tests
                     Type(f, "999");
                     shown[1] = Said();
                     run.lengthSetEngtity.iItem = 2;
-                    run.lengthSetEngtity.iLen2 = 13;
+                    run.lengthSetEngtity.iLen5 = 13; // boxes 5 and 6 count as much as 1 to 4
                     Type(f, "B002");
                     Type(f, "6909876543210");
                     shown[2] = Said();

@@ -472,14 +472,16 @@ namespace ZenraNo.UI.Scan
             //条码长度校验
             if (GlobalRunConfig.GetInstance().lengthSetEngtity.iItem == 2)
             {
-                // Mode 2 lists up to four allowed exact lengths. A length of 0 is unused, and if
-                // all four are 0, any length passes.
-                if (GlobalRunConfig.GetInstance().lengthSetEngtity.iLen1 + GlobalRunConfig.GetInstance().lengthSetEngtity.iLen2 + GlobalRunConfig.GetInstance().lengthSetEngtity.iLen3 + GlobalRunConfig.GetInstance().lengthSetEngtity.iLen4 > 0)
+                // Mode 2 lists up to six allowed exact lengths. A length of 0 is unused, and if
+                // all six are 0, any length passes.
+                if (GlobalRunConfig.GetInstance().lengthSetEngtity.iLen1 + GlobalRunConfig.GetInstance().lengthSetEngtity.iLen2 + GlobalRunConfig.GetInstance().lengthSetEngtity.iLen3 + GlobalRunConfig.GetInstance().lengthSetEngtity.iLen4 + GlobalRunConfig.GetInstance().lengthSetEngtity.iLen5 + GlobalRunConfig.GetInstance().lengthSetEngtity.iLen6 > 0)
                 {
                     if (!((GlobalRunConfig.GetInstance().lengthSetEngtity.iLen1 > 0 && strBarTmp.Length == GlobalRunConfig.GetInstance().lengthSetEngtity.iLen1)
                         || (GlobalRunConfig.GetInstance().lengthSetEngtity.iLen2 > 0 && strBarTmp.Length == GlobalRunConfig.GetInstance().lengthSetEngtity.iLen2)
                         || (GlobalRunConfig.GetInstance().lengthSetEngtity.iLen3 > 0 && strBarTmp.Length == GlobalRunConfig.GetInstance().lengthSetEngtity.iLen3)
-                        || (GlobalRunConfig.GetInstance().lengthSetEngtity.iLen4 > 0 && strBarTmp.Length == GlobalRunConfig.GetInstance().lengthSetEngtity.iLen4)))
+                        || (GlobalRunConfig.GetInstance().lengthSetEngtity.iLen4 > 0 && strBarTmp.Length == GlobalRunConfig.GetInstance().lengthSetEngtity.iLen4)
+                        || (GlobalRunConfig.GetInstance().lengthSetEngtity.iLen5 > 0 && strBarTmp.Length == GlobalRunConfig.GetInstance().lengthSetEngtity.iLen5)
+                        || (GlobalRunConfig.GetInstance().lengthSetEngtity.iLen6 > 0 && strBarTmp.Length == GlobalRunConfig.GetInstance().lengthSetEngtity.iLen6)))
                     {
                         MessageDialog.Instance.ShowInfoDialog("提示", "条码长度与设置长度不符!");
                         return 0;

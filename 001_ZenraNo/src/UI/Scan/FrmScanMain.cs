@@ -227,7 +227,11 @@ namespace ZenraNo.UI.Scan
             dr["CheckID"] = dataBiz.ent.strCheckID;
             dr["PositionID"] = dataBiz.ent.strPositionID;
             dr["Qty"] = 0;
+            // Mono's read-only DataGrid, bound while the first row is added, keeps its current row
+            // fixed from then on; the row is added unbound and the table bound again.
+            this.dataGrid.DataSource = null;
             dtSummary.Rows.Add(dr);
+            this.dataGrid.DataSource = dtSummary;
             // AcceptChanges marks the row as unchanged so the grid table never reports it as a
             // pending edit; the record was already saved by SqlInsert.
             dtSummary.AcceptChanges();
