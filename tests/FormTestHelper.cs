@@ -55,6 +55,15 @@ namespace ZenraNo.Tests
             Pump();
         }
 
+        /// <summary>Gives c the focus and hands it a typed key as the message loop does, through the control's own PreProcessMessage.</summary>
+        public static void Press(Control c, Keys key)
+        {
+            c.Focus();
+            Message m = Message.Create(c.Handle, 0x100 /* WM_KEYDOWN */, (IntPtr)(int)key, IntPtr.Zero);
+            c.PreProcessMessage(ref m);
+            Pump();
+        }
+
         /// <summary>Runs open(); every modal dialog it shows gets act(dialog), which must close it; returns the dialogs' texts, one a line.</summary>
         public static string AnswerDialogs(Action open, Action<Form> act)
         {

@@ -103,12 +103,14 @@ namespace ZenraNo.Tests
                     after[1] = Checks() + " grid:" + del.dtInit.Rows.Count;
                     FormTestHelper.Key(del, Keys.F4);
                     after[2] = Checks() + " grid:" + del.dtInit.Rows.Count;
-                    del.Close();
+                    // R typed on the empty list returns to the menu.
+                    FormTestHelper.Press(FormTestHelper.All(del).OfType<DataGrid>().First(), Keys.Escape);
+                    after[2] += del.Visible ? " open" : " closed";
                 });
                 Assert.Contains("验证失败", texts);
                 Assert.Equal("A1|P1;A1|P2 D:P1;P2 I:P1;P2", after[0]);
                 Assert.Equal("A1|P1 D:P1 I:P1 grid:1", after[1]);
-                Assert.Equal(" D: I: grid:0", after[2]);
+                Assert.Equal(" D: I: grid:0 closed", after[2]);
                 string log = "删除门店：000000，编号：A1，货位：P2 成功;删除门店：000000下所有编号数据成功";
                 Assert.Equal(log, Rows(Db.DALDir, "select Content from CreateAndDelLog"));
                 Assert.Equal(log, Rows(Db.DALIndir, "select Content from CreateAndDelLog"));

@@ -149,8 +149,11 @@ namespace ZenraNo.Tests
                 {
                     Get<ComboBox>(f, "cbScanOrderCheckNO").SelectedItem = "P001";
                     Get<ComboBox>(f, "cbScanOrderPositionNO").SelectedItem = "A1";
-                    DataTable dt = (DataTable)((BindingSource)Get<DataGrid>(f, "dgScanOrderSta").DataSource).DataSource;
+                    DataGrid grid = Get<DataGrid>(f, "dgScanOrderSta");
+                    DataTable dt = (DataTable)grid.DataSource;
                     Assert.Equal(new[] { "1|6901|1", "2|6901|1", "3|6902|1", "4|6901|-1" }, Rows(dt, "序号", "商品条码", "数量"));
+                    // The barcode column shows at the width FormatDataGrid gives it, not the grid's default.
+                    Assert.Equal(grid.Width * 13 / 20 - 39, grid.GetCellBounds(0, 1).Width);
                     Assert.Equal("数量：2", Get<Label>(f, "lbQty").Text);
                 });
             });

@@ -255,6 +255,26 @@ System.Windows.Forms.Screen.PrimaryScreen.Bounds.Height);
             base.OnClosing(e);
         }
 
+        /// <summary>
+        /// OK (Enter) and R (Escape) reach the form's key handling while a list has the focus: Mono's
+        /// DataGrid takes both in its own key processing before KeyPreview hands them to the form.
+        /// </summary>
+        protected override bool ProcessCmdKey(ref Message msg, Keys keyData)
+        {
+            if (keyData == Keys.Enter || keyData == Keys.Escape)
+            {
+                for (Control c = Control.FromHandle(msg.HWnd); c != null && c != this; c = c.Parent)
+                {
+                    if (c is DataGrid)
+                    {
+                        this.OnKeyDown(new KeyEventArgs(keyData));
+                        return true;
+                    }
+                }
+            }
+            return base.ProcessCmdKey(ref msg, keyData);
+        }
+
         protected virtual void FreshUI(ISkin skin)
         {
             // The skin argument is always replaced by a new blue skin, so the argument's value has

@@ -665,10 +665,11 @@ namespace ZenraNo.UI
                     cSeparator = " ";
                 else
                     cSeparator = dtSetting.Rows[0][17].ToString();
-                // These are fixed widths for the first four output columns when the ERP setting is
-                // "Xuner". Columns past the fourth have no width: they are left out of the header,
-                // and they must not reach a XunerInfo[j] lookup in the data branches.
-                string[] XunerInfo = "5,30,5,8".Split(new char[] { ',' });
+                // These are the widths saved in FrmXunerConfig for the first four output columns
+                // when the ERP setting is "Xuner". Columns past the fourth have no width: they are
+                // left out of the header, and they must not reach a XunerInfo[j] lookup in the data
+                // branches.
+                string[] XunerInfo = ConfigLogic.Instance.Param.XunerInfo.Split(new char[] { ',' });
                 //获得标题行列顺序
                 List<STROrder> listExColumn = new List<STROrder>();
                 // Settings column 18 equal to 1 adds a header line. Unlike data lines, the header
@@ -1247,9 +1248,10 @@ namespace ZenraNo.UI
                                 cSeparator = " ";
                             else
                                 cSeparator = dtSetting.Rows[0][17].ToString();
-                            // These are fixed widths for the first four output columns when the
-                            // ERP setting is "Xuner". Header columns past the fourth are dropped.
-                            string[] XunerInfo = "5,30,5,8".Split(new char[] { ',' });
+                            // These are the widths saved in FrmXunerConfig for the first four
+                            // output columns when the ERP setting is "Xuner". Header columns past
+                            // the fourth are dropped.
+                            string[] XunerInfo = ConfigLogic.Instance.Param.XunerInfo.Split(new char[] { ',' });
                             //获得标题行列顺序
                             List<STROrder> listExColumn = new List<STROrder>();
                             // Settings column 18 equal to 1 writes a header line before the data.

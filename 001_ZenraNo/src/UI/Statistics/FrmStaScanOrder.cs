@@ -143,8 +143,9 @@ namespace ZenraNo.UI.Statistics
             // Styles must be set before binding so the MappingName of the table style matches the
             // table name.
             this.FormatDataGrid(this.dgScanOrderSta, dt);
-            this.bsScanOrderSta.DataSource = dt;
-            this.bsScanOrderSta.ResetBindings(true);
+            // Bound to the table itself: through the BindingSource, Mono's grid looks the style up
+            // under the list name "DataRowView", not the table name, and the widths are lost.
+            this.dgScanOrderSta.DataSource = dt;
 
             // Sums the 数量 column; an empty result makes Compute return DBNull, so only the label
             // prefix shows.
