@@ -161,6 +161,7 @@ namespace ZenraNo.Config
                 Instance.type = t.GetType();
                 Instance.t = t;
                 Instance.ReadConfig();
+                Instance.initialized = true;
             }
         }
 
