@@ -54,7 +54,7 @@ namespace ZenraNo.DataBusiness
             {
                 string sCmd = string.Empty;
                 // Any other func value writes nothing and returns 1.
-                if (func == 0 || func == 1)
+                if ((func == 0 || func == 1) && listVeri.Count > 0)
                 {
                     // Clearing every flag first leaves exactly the items in listVeri active after
                     // the next statement.
