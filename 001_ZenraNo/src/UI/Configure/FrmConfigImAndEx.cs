@@ -350,7 +350,7 @@ namespace ZenraNo.UI.Configure
             // keeps DisplayItems aligned with ImportStr positions.
             strDisplyItems = "0,0";
             num = 2;
-            for (; num < strImports.Length; num++)
+            for (; num < strImports.Length && num - 2 < listView.Items.Count; num++)
             {
                 // Row num-2 corresponds to ImportStr field num, matching the offset used when the
                 // list was filled in OnLoad.
