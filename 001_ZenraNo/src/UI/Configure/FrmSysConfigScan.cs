@@ -206,8 +206,8 @@ namespace ZenraNo.UI.Configure
 					// front, and 3–4 keep digits from the back or front.
 					GlobalRunConfig.GetInstance().iCurTailWay = this.cbCutLen.SelectedIndex;
 					GlobalRunConfig.GetInstance().iCurTailLen = (int)this.nuCutLen.Value;
-					// Only the cut-from-back choice (1) is rejected when the length is 0.
-					if (GlobalRunConfig.GetInstance().iCurTailWay == 1 && GlobalRunConfig.GetInstance().iCurTailLen < 1)
+					// Any trim choice other than 0 is rejected when the length is 0.
+					if (GlobalRunConfig.GetInstance().iCurTailWay != 0 && GlobalRunConfig.GetInstance().iCurTailLen < 1)
 					{
 						MessageDialog.Instance.ShowErrorsDialog("警告", "选择了截取长度，截取长度必须大于0,请确认检查。");
 						return;
