@@ -55,11 +55,11 @@ namespace ZenraNo.UI.Configure
             if (strXuner.Length >= 4)
             {
                 // Each list holds 1..COL_SIZE in order, so a stored width w sits at index w - 1; a
-                // width of 0 or above 35 gives an index outside the list.
-                this.dudCol1.SelectedIndex = Convert.ToInt32(strXuner[0]) - 1;
-                this.dudCol2.SelectedIndex = Convert.ToInt32(strXuner[1]) - 1;
-                this.dudCol3.SelectedIndex = Convert.ToInt32(strXuner[2]) - 1;
-                this.dudCol4.SelectedIndex = Convert.ToInt32(strXuner[3]) - 1;
+                // width of 0, above 35 or not a number selects that column's default instead.
+                this.dudCol1.SelectedIndex = XunerIndex(strXuner[0], 4);
+                this.dudCol2.SelectedIndex = XunerIndex(strXuner[1], 29);
+                this.dudCol3.SelectedIndex = XunerIndex(strXuner[2], 4);
+                this.dudCol4.SelectedIndex = XunerIndex(strXuner[3], 7);
             }
             else
             {
@@ -75,6 +75,16 @@ namespace ZenraNo.UI.Configure
                 ConfigLogic.Instance.Param.XunerInfo = string.Format("5,30,5,8");
                 ConfigLogic.Instance.SaveConfig();
             }
+        }
+
+        private int XunerIndex(string value, int defaultIndex)
+        {
+            int width;
+            if (int.TryParse(value, out width) && width >= 1 && width <= COL_SIZE)
+            {
+                return width - 1;
+            }
+            return defaultIndex;
         }
         #endregion
 
