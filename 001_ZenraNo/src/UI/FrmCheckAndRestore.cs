@@ -59,6 +59,7 @@ namespace ZenraNo.UI
                     }
                     catch
                     {
+                        iRet = 0;
                     }
                 }
             }, null);
