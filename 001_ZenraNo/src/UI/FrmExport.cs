@@ -536,8 +536,9 @@ namespace ZenraNo.UI
         }
         private void FrmExport_Closed(object sender, EventArgs e)
         {
-            // This clears the rows when the form closes. It throws if dtInit was never loaded.
-            dtInit.Clear();
+            // This clears the rows when the form closes, if dtInit was ever loaded.
+            if (dtInit != null)
+                dtInit.Clear();
         }
         /// <summary>
         /// 转义SQL字符串中的单引号
@@ -855,6 +856,7 @@ namespace ZenraNo.UI
                 {
                     // The handler uses strCheckID, strPositionID, sbSql and the already-open
                     // writer from this method. All of them must be ready before Show runs it.
+                    bool exported = false;
                     ZenbeNia.ControlLib.AsyncRunHandler handler = delegate(AsyncExecuteForm exe)
                     {
                         //导出扫描顺序
@@ -1101,14 +1103,19 @@ namespace ZenraNo.UI
                                 }
                             }
                         }
+                        exported = true;
                     };
 
-                    // Exceptions thrown while exporting are swallowed by the empty catch below, so
-                    // the success message further down is still shown.
+                    // The async form shows an exception thrown while exporting; exported then stays
+                    // false, and the writer is closed and the failure reported by the outer catch.
                     AsyncExecuteForm.Show("请稍等...", "正在导出数据...", handler, null, false, true);
+                    if (!exported)
+                        throw new InvalidOperationException("导出未完成");
                 }
                 catch (Exception)
                 {
+                    writer.Close();
+                    throw;
                 }
 
                 // The writer is closed only after Show returns, because the handler writes into
