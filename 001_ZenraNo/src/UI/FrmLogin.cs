@@ -200,11 +200,13 @@ namespace ZenraNo.UI
             {
                 MessageDialog.Instance.ShowErrorsDialog("错误1", "数据文件操作出错（错误1），请联系您的供应商！");
                 Application.Exit();
+                return;
             }
             else if (replaceresult == -3)
             {
                 MessageDialog.Instance.ShowErrorsDialog("错误2", "数据文件操作出错（错误2），请联系您的供应商！");
                 Application.Exit();
+                return;
             }
             else if (replaceresult == -2 || replaceresult == -4)
             {
