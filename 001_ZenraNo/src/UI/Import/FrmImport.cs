@@ -171,13 +171,13 @@ namespace ZenraNo.UI.Import
                     }
                     else
                     {
-                        createIndexBarcode = string.Format("CREATE INDEX {0} ON GdInfo ( GdBarCode );", strIndexBarcode);
+                        createIndexBarcode = string.Format("CREATE UNIQUE INDEX {0} ON GdInfo ( GdBarCode );", strIndexBarcode);
                     }
                     DBAccess.DBAccess.DALDir.ExecuteNonQuery(createIndexBarcode);
 
                     string createIndexcode;
                     if (GlobalRunConfig.GetInstance().iBarOutIn == 1)
-                        createIndexcode = string.Format("CREATE INDEX {0} ON GdInfo ( GdCode );", strIndexcode);
+                        createIndexcode = string.Format("CREATE UNIQUE INDEX {0} ON GdInfo ( GdCode );", strIndexcode);
                     else
                         createIndexcode = " CREATE INDEX Index2GdInfo1111222876 ON GdInfo ( GdCode );";
 
