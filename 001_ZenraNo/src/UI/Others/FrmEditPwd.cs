@@ -170,7 +170,7 @@ namespace ZenraNo.UI.Others
         /// </summary>
         private void tbOld_KeyPress(object sender, KeyPressEventArgs e)
         {
-            if (!char.IsDigit(e.KeyChar) && !char.IsLetter(e.KeyChar))
+            if (!char.IsDigit(e.KeyChar) && !char.IsLetter(e.KeyChar) && e.KeyChar != '\b')
             {
                 e.Handled = true;
             }
@@ -181,7 +181,7 @@ namespace ZenraNo.UI.Others
         /// <param name="e">KeyPressEventArgs事件</param>
         private void tbNew1_KeyPress(object sender, KeyPressEventArgs e)
         {
-            if (!char.IsDigit(e.KeyChar) && !char.IsLetter(e.KeyChar))
+            if (!char.IsDigit(e.KeyChar) && !char.IsLetter(e.KeyChar) && e.KeyChar != '\b')
             {
                 e.Handled = true;
             }
@@ -192,7 +192,7 @@ namespace ZenraNo.UI.Others
         /// <param name="e">KeyPressEventArgs事件</param>
         private void tbNew2_KeyPress(object sender, KeyPressEventArgs e)
         {
-            if (!char.IsDigit(e.KeyChar) && !char.IsLetter(e.KeyChar))
+            if (!char.IsDigit(e.KeyChar) && !char.IsLetter(e.KeyChar) && e.KeyChar != '\b')
             {
                 e.Handled = true;
             }
