@@ -35,10 +35,11 @@ namespace ZenraNo.UI.Others
 				return ;
 			}
 
-            // Close does not end this handler, so the updater below is still started.
+            // When the end flag is set, the form closes and the updater below is not started.
             if (DataUtility.GlobalRunConfig.GetInstance().iIsF17 == 1)
             {
                 this.Close();
+                return;
             }
 			string strPath=Path.GetDirectoryName(new Uri(Assembly.GetExecutingAssembly().GetName().CodeBase).LocalPath);
 			string strExecPath=string.Format ("{0}\\Upgrade V2.0.1.exe",strPath );
@@ -100,6 +101,7 @@ namespace ZenraNo.UI.Others
             if (DataUtility.GlobalRunConfig.GetInstance().iIsF17 == 1)
             {
                 this.Close();
+                return;
             }
            
 			string strPath = Path.GetDirectoryName(new Uri(Assembly.GetExecutingAssembly().GetName().CodeBase).LocalPath);
