@@ -606,7 +606,7 @@ namespace ZenraNo.UI.Scan
                     {
                         cd.ent.strGdBar = cg.ent.strGdCode;
                     }
-                    else if (GlobalRunConfig.GetInstance().iBarOutIn == 2 && cg.ent.strGdBarcode.Length > 0)
+                    else if (GlobalRunConfig.GetInstance().iBarOutIn == 0 && cg.ent.strGdBarcode.Length > 0)
                     {
                         cd.ent.strGdBar = cg.ent.strGdBarcode;
                     }
@@ -834,7 +834,10 @@ namespace ZenraNo.UI.Scan
 
                     newcle.strBar = cd.ent.strGdBar;
                     newcle.iNum = cd.ent.iCheckNum;
-                    list.Insert(0, newcle);
+                    if (GlobalRunConfig.GetInstance().iScanDisplayWay == 1)
+                    {
+                        list.Insert(0, newcle);
+                    }
 
                     this.iCheckSum += cd.ent.iCheckNum;
                     this.iPositionSum += cd.ent.iCheckNum;
@@ -1274,7 +1277,10 @@ namespace ZenraNo.UI.Scan
                     newcle.strBar = cd.ent.strGdBar;
                     // This takes the count from cd.ent, not from the record just read into cents.
                     newcle.iNum = cd.ent.iCheckNum;
-                    list.Insert(0, newcle);
+                    if (GlobalRunConfig.GetInstance().iScanDisplayWay == 1)
+                    {
+                        list.Insert(0, newcle);
+                    }
                 }
                 else
                 {
