@@ -33,9 +33,17 @@ namespace ZenraNo.UI.Scan
         public void KeyDownOK()
         {
             int iTemp = 0;
-            // A blank or non-numeric entry throws FormatException here. MaxLength 5 keeps a typed
+            // A blank or non-numeric entry is rejected and the dialog stays open. MaxLength 5 keeps a typed
             // value at 99999 or less, so Int32 cannot overflow.
-            iTemp = Convert.ToInt32(tbQty.Text.Trim());
+            try
+            {
+                iTemp = Convert.ToInt32(tbQty.Text.Trim());
+            }
+            catch (FormatException)
+            {
+                tbQty.SelectAll();
+                return;
+            }
             // Zero or a negative count closes as Cancel and leaves iQty unchanged, so the caller
             // should read iQty only after an OK result.
             if (iTemp < 1)
