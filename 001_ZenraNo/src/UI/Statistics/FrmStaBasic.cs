@@ -105,9 +105,9 @@ namespace ZenraNo.UI.Statistics
                 MessageDialog.Instance.ShowInfoDialog("警告", "无此条码!");
                 this.lbBarcode.Text=string.Format( "条码:");
                 // On a miss, every enabled label is reset to its bare caption so values from the
-                // last product do not stay on screen. Assumes OnLoad found a settings row; with an
-                // empty table dt.Rows[0] throws here.
-                for (int i = 2; i < 13; i++)
+                // last product do not stay on screen. With an empty settings table there are no
+                // labels to reset.
+                for (int i = 2; i < 13 && dt.Rows.Count > 0; i++)
                 {
                     if (Convert.ToInt32(dt.Rows[0][i]) > 0)
                     {
@@ -137,7 +137,7 @@ namespace ZenraNo.UI.Statistics
             str[12] = gd.ent.numGdPrice.ToString();
             // m counts only the enabled columns, so it walks the labels array in the same order
             // OnLoad built it.
-            for (int i = 2; i < 13; i++)
+            for (int i = 2; i < 13 && dt.Rows.Count > 0; i++)
             {
                 if (Convert.ToInt32(dt.Rows[0][i]) > 0)
                 {
