@@ -213,6 +213,7 @@ namespace ZenraNo.UI.Statistics
                 // RowNO back into a grid row index.
                 dr[0] = i++;
             }
+            m_iLastSelected = -1;
 
             dgPositionSTA.DataSource = dt;
             lbQty.Text = "数量：" + dt.Compute("sum(Sums)", null);
