@@ -171,6 +171,7 @@ namespace ZenraNo.UI.Statistics
             // per count and location; a duplicate barcode makes setting the key throw.
             dtPosition.PrimaryKey = new DataColumn[] { dtPosition.Columns["GdBar"] };
             dgPositionSTA.DataSource = dtPosition;
+            m_iLastSelected = -1;
 
             // Compute returns DBNull when there are no rows, and the label then shows an empty
             // quantity rather than 0.
