@@ -141,9 +141,10 @@ namespace ZenbeNia.ControlLib.BasicControl
 				cell.ColIndex=CurrentCell.ColumnNumber;
 				cell.Text = _editBox.Text;
                 EditValidating(cell);
+                if (cell.Cancel)
+                    e.Cancel = true;
 			}
-            // The handler's Cancel is not copied into e.Cancel, so only a cancel set by other
-            // Validating handlers blocks the edit.
+            // A cancel set by the handler or by other Validating handlers blocks the edit.
             ValidEdit = !e.Cancel;
 		}
 		/// <summary>
@@ -174,9 +175,8 @@ namespace ZenbeNia.ControlLib.BasicControl
                 Validatedargs.RowIndex = CurrentCell.RowNumber;
                 Validatedargs.ColIndex = CurrentCell.ColumnNumber;
                 Validatedargs.Text = _editBox.Text;
-                // _oldValue is set only by InitEdit. Ending an edit before any cell was opened
-                // would dereference null here.
-                Validatedargs.OldText = _oldValue.ToString();
+                // _oldValue is set only by InitEdit and is null before any cell was opened.
+                Validatedargs.OldText = Convert.ToString(_oldValue);
                 EditValidated(Validatedargs);
                 // A handler can rewrite the text before it is parsed and stored.
                 _editBox.Text = Validatedargs.Text;
@@ -188,13 +188,13 @@ namespace ZenbeNia.ControlLib.BasicControl
 			// EditedCell.
 			if (_editBox.Text.Trim() != _ov)
                     ischangevalue = true;
-			if (EditedCell != null && _editBox.Text.ToLower() != _oldValue.ToString().ToLower() )
+			if (EditedCell != null && _editBox.Text.ToLower() != Convert.ToString(_oldValue).ToLower() )
             {
                 CellEventArgs args = new CellEventArgs();
                 args.RowIndex = CurrentCell.RowNumber;
                 args.ColIndex = CurrentCell.ColumnNumber;
                 args.Text = _editBox.Text;
-                args.OldText = _oldValue.ToString();
+                args.OldText = Convert.ToString(_oldValue);
                 EditedCell(args);
 			}
             // The flag is true only while EditedCell handlers run.
@@ -217,8 +217,8 @@ namespace ZenbeNia.ControlLib.BasicControl
             else if (boolDelete && kea.KeyValue == (int)KeysEx.Backspace && CurrentRowIndex >= 0)
 			{
                 CellEventArgs args = new CellEventArgs();
-                // Rows are removed only through a BindingSource, after the user confirms. With any
-                // other data source, DeletedRow still fires with empty args.
+                bool removed = false;
+                // Rows are removed only through a BindingSource, after the user confirms.
                 if (DataSource != null && DataSource is BindingSource)
                 {
                     if (MessageBoxEx.Instance.ShowDialog("提示", "是否删除当前行?", MessageIcon.Question, MessageBoxDefaultButton.Button1) == DialogResult.Yes)//DialogResult对象
@@ -233,11 +233,12 @@ namespace ZenbeNia.ControlLib.BasicControl
                         if (!args.Cancel)
                         {
                             ((BindingSource)DataSource).RemoveCurrent();
+                            removed = true;
                         }
                     }
                 }
-                // When the user answers No, Cancel stays false and DeletedRow is still raised.
-                if (!args.Cancel)
+                // DeletedRow is raised only when a row was removed.
+                if (removed)
                 {
                     if (DeletedRow!=null)
                         DeletedRow(args);
@@ -335,8 +336,8 @@ namespace ZenbeNia.ControlLib.BasicControl
                 CellEventArgs args = new CellEventArgs();
                 args.RowIndex = curCell.RowNumber;
                 args.ColIndex = curCell.ColumnNumber;
-                // This fails with an exception if the cell value is null.
-                args.Text = this[curCell.RowNumber, curCell.ColumnNumber].ToString();
+                // A null cell value gives an empty string.
+                args.Text = Convert.ToString(this[curCell.RowNumber, curCell.ColumnNumber]);
                 EditBefore(args);
                 if (args.Cancel)//是否取消编辑过程
                 {
@@ -348,8 +349,8 @@ namespace ZenbeNia.ControlLib.BasicControl
 			if (ValidEdit)		//当前单元格可编辑
 			{
 				_editBox.Bounds=GetCellBounds(curCell.RowNumber,curCell.ColumnNumber);
-				_editBox.Text= this[curCell.RowNumber,curCell.ColumnNumber].ToString();		//可能将多次转换为string型
-                _ov = this[curCell.RowNumber, curCell.ColumnNumber].ToString();
+				_editBox.Text= Convert.ToString(this[curCell.RowNumber,curCell.ColumnNumber]);		//可能将多次转换为string型
+                _ov = Convert.ToString(this[curCell.RowNumber, curCell.ColumnNumber]);
 			  _oldValue=this[curCell.RowNumber,curCell.ColumnNumber];
 
 				_editBox.Visible=true;
