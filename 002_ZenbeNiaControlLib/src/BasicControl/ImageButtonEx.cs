@@ -84,6 +84,10 @@ namespace ZenbeNia.ControlLib.BasicControl
                     {
                         graphics.DrawImage(this.__background, this.ImageRect, new Rectangle(0, 0, this.__background.Width, this.__background.Height), GraphicsUnit.Pixel);
                     }
+                    else
+                    {
+                        base.Invalidate();
+                    }
                     if (this._showText)
                     {
                         SizeF ef = graphics.MeasureString(this.Text, this.Font);
