@@ -1,3 +1,4 @@
+using System;
 using System.Windows.Forms;
 using System.Threading;
 
@@ -28,11 +29,11 @@ namespace ZenbeNia.ControlLib.BasicControl
             {
                 if (go)
                 {
-                    this.BeginInvoke(new ChangeProgressHandler(
+                    Step(new ChangeProgressHandler(
                         () =>
                         {
                             pictureBox1.Left += 4;
-                            if (pictureBox1.Right >= this.Right)
+                            if (pictureBox1.Right >= this.ClientSize.Width)
                             {
                                 go = false;
                             }
@@ -41,11 +42,11 @@ namespace ZenbeNia.ControlLib.BasicControl
                 }
                 else
                 {
-                    this.BeginInvoke(new ChangeProgressHandler(
+                    Step(new ChangeProgressHandler(
                         () =>
                         {
                             pictureBox1.Left -= 4;
-                            if (pictureBox1.Left <= this.Left)
+                            if (pictureBox1.Left <= 0)
                             {
                                 go = true;
                             }
@@ -53,6 +54,17 @@ namespace ZenbeNia.ControlLib.BasicControl
                         ));
                 }
                 Thread.Sleep(50);
+            }
+        }
+
+        private void Step(ChangeProgressHandler h)
+        {
+            try
+            {
+                this.BeginInvoke(h);
+            }
+            catch (InvalidOperationException)
+            {
             }
         }
 
@@ -65,7 +77,7 @@ namespace ZenbeNia.ControlLib.BasicControl
                 t.IsBackground = true;
                 t.Start();
             }
-            else
+            else if ((t.ThreadState & ThreadState.Unstarted) != 0)
             {
                 t.Start();
             }
@@ -96,7 +108,7 @@ namespace ZenbeNia.ControlLib.BasicControl
                     if (value)
                     {
                         // Each enable restarts the picture from the starting position.
-                        pictureBox1.Left = this.Left;
+                        pictureBox1.Left = 0;
                         pictureBox1.Visible = true;
                         StartThread();
                     }
@@ -122,7 +134,7 @@ namespace ZenbeNia.ControlLib.BasicControl
                 {
                     if (value)
                     {
-                        pictureBox1.Left = this.Left;
+                        pictureBox1.Left = 0;
                         // Hiding only stops the thread and leaves the picture visible; disabling
                         // also hides the picture.
                         if (!pictureBox1.Visible)
