@@ -22,7 +22,7 @@ namespace ZenbeNia.ControlLib.BasicControl
         /// </summary>
         private bool _focused;
         private bool _readonly;
-        private bool _enalbled;
+        private bool _enalbled = true;
         #endregion
 
         #region .ctor
