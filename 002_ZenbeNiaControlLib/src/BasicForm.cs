@@ -37,6 +37,7 @@ namespace ZenbeNia.ControlLib
             {
                 components.Dispose();
             }
+            if (disposing && timerBattery != null) timerBattery.Dispose();
             base.Dispose(disposing);
         }
 
