@@ -78,11 +78,11 @@ namespace ZenbeNia.ControlLib
             switch (defaultButton)
             {
                 case MessageBoxDefaultButton.Button1:
-                    Instance.btnOK.Focus();
+                    Instance.ActiveControl = Instance.btnOK;
                     break;
 
                 case MessageBoxDefaultButton.Button2:
-                    Instance.btnNo.Focus();
+                    Instance.ActiveControl = Instance.btnNo;
                     break;
             }
 
