@@ -32,7 +32,7 @@ namespace ZenbeNia.ControlLib.TabControl
             __mainPanel.Dock = DockStyle.Fill;
             this.Controls.Add(__buttonPanel);
             __buttonPanel.Dock = DockStyle.Bottom;
-            __buttonPanel.Height = ButtomHeight;
+            __buttonPanel.Height = 30;
             __buttonPanel.BackColor = Color.Transparent;
         }
 
