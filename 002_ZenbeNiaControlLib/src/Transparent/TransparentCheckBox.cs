@@ -34,6 +34,7 @@ namespace ZenbeNia.ControlLib.Transparent
             set
             {
                 _CheckState = value;
+                Invalidate();
             }
             get
             {
