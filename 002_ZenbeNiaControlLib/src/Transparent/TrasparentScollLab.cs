@@ -21,6 +21,18 @@ namespace ZenbeNia.ControlLib.Transparent
             scolltimer.Interval = 200;
         }
 
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && scolltimer != null)
+            {
+                scolltimer.Enabled = false;
+                scolltimer.Tick -= new EventHandler(scolltimer_Tick);
+                scolltimer.Dispose();
+                scolltimer = null;
+            }
+            base.Dispose(disposing);
+        }
+
         public override string Text
         {
             get
@@ -37,6 +49,10 @@ namespace ZenbeNia.ControlLib.Transparent
         private void scolltimer_Tick(Object sender, EventArgs e)
         {
             // The timer is paused while the tick measures and repaints, so ticks cannot pile up.
+            if (scolltimer == null || this.IsDisposed)
+            {
+                return;
+            }
             scolltimer.Enabled = false;
             using(Graphics graph=this.CreateGraphics())
             {
