@@ -210,6 +210,7 @@ namespace ZenbeNia.Data.DALayer
                         // The main commit happens before the backup run, so a failure in the
                         // backup run cannot undo the main write.
                         cmd.Transaction.Commit();
+                        dbTran = null;
 
                     }
                 }
@@ -221,6 +222,7 @@ namespace ZenbeNia.Data.DALayer
                     // connection, so it must build its statements from scratch on each call.
                     using (DbCommand cloneCmd = this.cloneConnect.CreateCommand())
                     {
+                        cloneCmd.Transaction = this.cloneTran;
                         bulkUp(cloneCmd);
                     }
                 }
@@ -338,6 +340,7 @@ namespace ZenbeNia.Data.DALayer
                 cmd.CommandText = SqlCommand;
                 this.AddParameter(cmd, paramList);
                 Result = cmd.ExecuteNonQuery();
+                cmd.Parameters.Clear();
             };
 
             try
@@ -353,6 +356,7 @@ namespace ZenbeNia.Data.DALayer
                 {
                     using (DbCommand cloneCmd = this.cloneConnect.CreateCommand())
                     {
+                        cloneCmd.Transaction = this.cloneTran;
                         exO(cloneCmd);
                     }
                 }
@@ -401,6 +405,7 @@ namespace ZenbeNia.Data.DALayer
                 {
                     using (DbCommand cloneCmd = this.cloneConnect.CreateCommand())
                     {
+                        cloneCmd.Transaction = this.cloneTran;
                         exO(cloneCmd);
                     }
                 }
