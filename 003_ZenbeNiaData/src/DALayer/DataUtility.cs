@@ -25,7 +25,7 @@ namespace ZenbeNia.Data.DALayer
             Type t = typeof(T);
             PropertyInfo[] pi = t.GetProperties();
             DataTable dt = dr.GetSchemaTable();
-            dt.PrimaryKey = new DataColumn[] { dt.Columns[0] };
+            try { dt.PrimaryKey = new DataColumn[] { dt.Columns[0] }; } catch (DataException) { }
             while (dr.Read())
             {
                 // For reference types default(T) is null, so a fresh instance is created for every
@@ -51,7 +51,7 @@ namespace ZenbeNia.Data.DALayer
             Type t = typeof(T);
             PropertyInfo[] pi = t.GetProperties();
             DataTable dt = dr.GetSchemaTable();
-            dt.PrimaryKey = new DataColumn[] { dt.Columns[0] };
+            try { dt.PrimaryKey = new DataColumn[] { dt.Columns[0] }; } catch (DataException) { }
             if (dr.Read())
             {
                 result = default(T) == null ? new T() : default(T);
