@@ -399,6 +399,7 @@ namespace ZenbeNia.Device.Net
             }
             // Merges the request into the queue. For example, [0, 1] plus a new 0 gives [0], which
             // cancels the pending disconnect. [0] plus a new 1 gives [0, 1].
+            bool start;
             lock (_optionQueue)
             {
                 if (!_optionQueue.Contains(opt))
@@ -410,12 +411,17 @@ namespace ZenbeNia.Device.Net
                 {
                     _optionQueue.RemoveAt(cou - 1);
                 }
+                start = _optionQueue.Count == 1 && !running;
+                if (start)
+                {
+                    running = true;
+                }
             }
             
             // A worker starts only when this request is the sole entry and nothing is running;
             // otherwise the running worker picks it up. A synchronous request does the work on the
             // caller's thread.
-            if (_optionQueue.Count == 1 && !running)
+            if (start)
             {
                 if (async)
                 {
@@ -568,12 +574,15 @@ namespace ZenbeNia.Device.Net
                     lock (_optionQueue)
                     {
                         _optionQueue.RemoveAt(0);
-                        
+                        // Checked only between operations; after a quit request only a pending
+                        // disconnect is still run and other entries are dropped.
+                        if (requestQuit && !_optionQueue.Contains(1))
+                        {
+                            _optionQueue.Clear();
+                        }
+                        running = _optionQueue.Count > 0;
                     }
-                    running = false;
-                    // Checked only between operations; any entries still queued are left
-                    // unprocessed.
-                    if (requestQuit)
+                    if (!running)
                     {
                         break;
                     }
