@@ -407,7 +407,7 @@ namespace ZenbeNia.PD.Data
         {
             try
             {
-                // The public Open is called here, so every call builds a new connection. It runs
+                // The public Open is called here, which reuses an already open connection. It runs
                 // without the pending transaction.
                 this.Open();
                 using (DbCommand cmd = _conn.CreateCommand())
@@ -571,9 +571,12 @@ namespace ZenbeNia.PD.Data
             // With AbsolutePath "C:\Data", name "pos.sdf" and the defaults, this gives "Data
             // Source=C:\Data\pos.sdf;SSCE:max database size=512;SSCE:flush interval=1".
             this._connectionstring = "Data Source=" + string.Format(@"{0}\{1};SSCE:max database size={2};SSCE:flush interval={3}", m_absolutePath, this.m_sqlceDatabaseName, this.m_maxDBCapacity,this.m_flushInterval);
-            // This always replaces _conn with a new connection, even if one is already open. A
-            // transaction pending on the old connection is not carried over.
-            _conn = new SqlCeConnection(this._connectionstring);
+            // A new connection is built only when none exists or the current one is closed, so an
+            // open connection and its pending transaction are kept.
+            if (_conn == null || _conn.State == ConnectionState.Closed)
+            {
+                _conn = new SqlCeConnection(this._connectionstring);
+            }
             this.Open(false);
         }
         /// <summary>
