@@ -48,7 +48,7 @@ namespace ZenbeNia.Utility.Utility
                 case "DBNull":
                     return "null";
                 case "Byte[]":
-                    return "'" + ConvertoString((byte[])col) + "'";
+                    return "'" + ConvertoString((byte[])col).Replace("'", "''") + "'";
                 default:
                     return "'" + ToSqlString(col) + "'";
             }
