@@ -21,9 +21,9 @@ namespace ZenbeNia.Utility.Utility
             try
             {
                 System.Security.Cryptography.MD5 md5 = new MD5CryptoServiceProvider();
-                // FileMode.Open without an access argument asks for read and write. A read-only or
-                // locked file therefore ends in the catch and gives an empty result.
-                FileStream fs = new FileStream(fileName, FileMode.Open);
+                // The file is opened for reading only, so read-only files and files others hold
+                // open for reading can still be hashed.
+                FileStream fs = new FileStream(fileName, FileMode.Open, FileAccess.Read, FileShare.Read);
                 Byte[] retVal = md5.ComputeHash(fs);
                 fs.Close();
 

@@ -18,7 +18,7 @@ namespace ZenbeNia.Web.Utility
             try
             {
                 System.Security.Cryptography.MD5 cryptomd51 = new System.Security.Cryptography.MD5CryptoServiceProvider();
-                System.IO.FileStream fs = new System.IO.FileStream(fileName, System.IO.FileMode.Open);
+                System.IO.FileStream fs = new System.IO.FileStream(fileName, System.IO.FileMode.Open, System.IO.FileAccess.Read, System.IO.FileShare.Read);
                 byte[] buffer = cryptomd51.ComputeHash(fs);
                 fs.Close();
                 tmpfile = Convert.ToBase64String(buffer);
