@@ -167,7 +167,7 @@ namespace ZenbeNia.Utility.Zip
             try
             {
                 string tmpDire= Path.GetDirectoryName(zipFileName);
-                if (!Directory.Exists(tmpDire))
+                if (!string.IsNullOrEmpty(tmpDire) && !Directory.Exists(tmpDire))
                 {
                     Directory.CreateDirectory(tmpDire);
                 }
@@ -232,6 +232,12 @@ namespace ZenbeNia.Utility.Zip
                         {
                             throw new Exception("zip文件中的条目路径无效: " + entry.Name);
                         }
+                        if (entry.IsDirectory)
+                        {
+                            Directory.CreateDirectory(targetPath);
+                            continue;
+                        }
+                        Directory.CreateDirectory(Path.GetDirectoryName(targetPath));
                         // File.Create overwrites any existing file of the same name.
                         using (FileStream fileStream = File.Create(targetPath)) 
                         {
@@ -267,7 +273,7 @@ namespace ZenbeNia.Utility.Zip
                 sourceDire += Path.DirectorySeparatorChar;
             }
             string tmpDire= Path.GetDirectoryName(zipFileName);
-            if (!Directory.Exists(tmpDire))
+            if (!string.IsNullOrEmpty(tmpDire) && !Directory.Exists(tmpDire))
             {
                 Directory.CreateDirectory(tmpDire);
             }
@@ -289,9 +295,18 @@ namespace ZenbeNia.Utility.Zip
         /// <param name="s">Zip 输出流对象</param>
         private static void ZipDire(string sourceDire, ZipOutputStream s)
         {
+            ZipDire(sourceDire, s, null);
+        }
+
+        private static void ZipDire(string sourceDire, ZipOutputStream s, string rootDire)
+        {
             if (sourceDire[sourceDire.Length - 1] != Path.DirectorySeparatorChar)
             {
                 sourceDire += Path.DirectorySeparatorChar;
+            }
+            if (rootDire == null)
+            {
+                rootDire = sourceDire;
             }
             // Returns both files and subfolders. Subfolders are handled by recursion into the same
             // stream.
@@ -300,16 +315,16 @@ namespace ZenbeNia.Utility.Zip
             {
                 if (Directory.Exists(file))
                 {
-                    ZipDire(file, s);
+                    ZipDire(file, s, rootDire);
                 }
                 else
                 {
 	                FileStream fs = File.OpenRead(file);
 	                byte[] buffer = new byte[fs.Length];
 	                fs.Read(buffer, 0, buffer.Length);
-	                // Entries get only the bare file name, so subfolder paths are not stored. Two
-	                // files with one name in different subfolders both go in under that name.
-	                string fileName = file.Substring(file.LastIndexOf("\\") + 1);
+	                // Entries get the path relative to the root folder, so subfolder paths are
+	                // stored.
+	                string fileName = file.Substring(rootDire.Length).Replace('\\', '/');
 	                ZipEntry mZipEntry = new ZipEntry(fileName);
 	                mZipEntry.DateTime = DateTime.Now;
 	                mZipEntry.Size = fs.Length;
