@@ -184,10 +184,22 @@ namespace ZenbeNia.Web.HttpDownload
             double pov = 0; //已下载的数据包大小
             HttpWebRequest req = (HttpWebRequest)WebRequest.Create(URL); //指向网络上某点的URL
 
-            if (k > 0 && k < fileLength) //如果要下载的文件已有一部分被下载则继往下载
+            if (k > 0 && (fileLength <= 0 || k < fileLength)) //如果要下载的文件已有一部分被下载则继往下载
             {
-                req.AddRange(k, fileLength); //设置Range值从k起开始。
+                if (fileLength > 0)
+                {
+                    req.AddRange(k, fileLength); //设置Range值从k起开始。
+                }
+                else
+                {
+                    req.AddRange(k); //设置Range值从k起开始。
+                }
                 pov = k / 1024.0;
+            }
+            else
+            {
+                k = 0;
+                position = 0;
             }
 
             Stream ns = req.GetResponse().GetResponseStream(); //实例化目标URL的响应流
