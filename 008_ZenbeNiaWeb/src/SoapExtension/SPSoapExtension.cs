@@ -57,7 +57,7 @@ namespace ZenbeNia.Web.SoapExtension
         /// <param name="message"></param>
         public override void ProcessMessage(SoapMessage message)
         {
-            bool isValid = true;
+            bool isValid = false;
             switch (message.Stage)
             {
                 case SoapMessageStage.BeforeSerialize:
@@ -83,9 +83,9 @@ namespace ZenbeNia.Web.SoapExtension
                         if (header is SPSecuritySoap)
                         {
                             SPSecuritySoap sp = (SPSecuritySoap)(object)header;
-                            if (sp.ValidString != SoapValid.ValidString)
+                            if (sp.ValidString == SoapValid.ValidString)
                             {
-                                isValid = false;
+                                isValid = true;
                             }
                             break;
                         }
