@@ -66,6 +66,7 @@ namespace ZenbeNia.Web.Client
 				// Kept before the where clause is added, for the fallback in WebUploadComplete.
 				Params = __up;
 				string[] pks = (up.PK.Trim().Length > 0 ? up.PK.ToUpper().Split(',') : new string[0]);
+				if (pks.Length == 0 && __up.Length > 0) ParamsCollection.Add(__up);
 				// Gives per-row key clauses something to append to. The match is case-sensitive,
 				// so only a lowercase "where" counts as an existing clause.
 				if (__up.Length > 0 && pks.Length > 0 && __up.IndexOf("where") == -1)
@@ -113,7 +114,7 @@ namespace ZenbeNia.Web.Client
 								Analysis.PushField(__tSplite);
 							}
 							Analysis.PushRow(null);
-							if (pks.Length > 0)
+							if (mainOrder && pks.Length > 0 && __up.Length > 0)
 							{
                                 ParamsCollection.Add(sbup.ToString());
 							}
@@ -244,13 +245,13 @@ namespace ZenbeNia.Web.Client
 											}
 											else
 											{
-												eachparams.Add(ZenbeNia.Data.Utility.SqlString(eachtparam.Trim()));
+												eachparams.Add(eachtparam.Trim());
 											}
 										}
 										object[] eachparamz = eachparams.ToArray();
 										if (down.DeleteOldRecord && down.Increment)
 										{
-											_dalNew.ExecuteNonQuery(string.Format("delete from {0} where 1=1 {1}", down.TableName, Utility.StringFormat.Format(__deleteWhere.ToString(), eachparamz)), null);
+											_dalNew.ExecuteNonQuery(string.Format("delete from {0} where 1=1 {1}", down.TableName, Utility.StringFormat.Format(__deleteWhere.ToString(), Array.ConvertAll<object, string>(eachparamz, ZenbeNia.Data.Utility.SqlString))), null);
 										}
 										
 										rd.SetValues(eachparamz);
@@ -349,7 +350,7 @@ namespace ZenbeNia.Web.Client
 					continue;
 				Analysis.ClientXml.Down down = cxml.DownList[table.ClientName];
 				if (string.IsNullOrEmpty(down.Columns) || string.IsNullOrEmpty(down.TableName))
-					break;
+					continue;
 				
 				if (down.DeleteOldRecord && !down.Increment)
 				{
@@ -404,14 +405,14 @@ namespace ZenbeNia.Web.Client
 										}
 										else
 										{
-											eachparams.Add(ZenbeNia.Data.Utility.SqlString(rf.Field[eachindex].Trim()));
+											eachparams.Add(rf.Field[eachindex].Trim());
 										}
 									}
 									
 									object[] eachparamz = eachparams.ToArray();
 									if (down.DeleteOldRecord && down.Increment)
 									{
-										_dalNew.ExecuteNonQuery(string.Format("delete from {0} where 1=1 {1}", down.TableName, Utility.StringFormat.Format(__deleteWhere.ToString(), eachparamz)), null);
+										_dalNew.ExecuteNonQuery(string.Format("delete from {0} where 1=1 {1}", down.TableName, Utility.StringFormat.Format(__deleteWhere.ToString(), Array.ConvertAll<object, string>(eachparamz, ZenbeNia.Data.Utility.SqlString))), null);
 									}
 									rd.SetValues(eachparamz);
 									rsSet.Insert(rd);
