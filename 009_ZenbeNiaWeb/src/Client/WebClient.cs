@@ -904,7 +904,7 @@ namespace ZenbeNia.Web.Analysis
         private string _provider;
         private string _connectionstring;
 
-        private string _loadpath = System.IO.Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().GetName().CodeBase);
+        private string _loadpath = System.IO.Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().GetName().CodeBase).TrimStart('f', 'i', 'l', 'e', ':', '\\');
 
         private ClientXml()
         {
