@@ -156,6 +156,32 @@ namespace ZenraNo.Tests
         }
 
         [Fact]
+        public void QuantityInputRefusesABlankEntryAndStoresTheTypedOne()
+        {
+            bool openAfterBlank = false;
+            AppSession.Run(main =>
+            {
+                GlobalRunConfig.GetInstance().iBarVerifyWay = 1;
+                GlobalRunConfig.GetInstance().iScanInputQty = 1;
+                InScanDetail(main, f => Type(f, "A001"), d =>
+                {
+                    if (!(d is FrmScanQtyInput)) return false;
+                    d.BeginInvoke((Action)(() =>
+                    {
+                        FormTestHelper.Field<TextBox>(d, "tbQty").Text = "";
+                        FormTestHelper.Key(d, Keys.Enter);
+                        openAfterBlank = d.DialogResult == DialogResult.None;
+                        FormTestHelper.Field<TextBox>(d, "tbQty").Text = "3";
+                        FormTestHelper.Key(d, Keys.Enter);
+                    }));
+                    return true;
+                });
+                Assert.Equal("A001:3", Dir("select group_concat(GdBar||':'||CheckNum) from CheckDetail"));
+            });
+            Assert.True(openAfterBlank);
+        }
+
+        [Fact]
         public void F3ShowsTheGoodsAndTheirScannedSum()
         {
             string bar = null, qty = null;
@@ -247,8 +273,12 @@ namespace ZenraNo.Tests
                     run.iCurTailWay = 1;
                     Type(f, "A001");
                     shown = Said();
+                    // Verifying with a prompt stores the outer barcode of a known code as well.
+                    run.iCurTailWay = 0;
+                    run.iBarVerifyWay = 2;
+                    Type(f, "A001");
                 });
-                Assert.Equal("6901234567890:2,6909876543210:3", Dir("select group_concat(GdBar||':'||CheckNum) from (select * from CheckDetail order by GdBar)"));
+                Assert.Equal("6901234567890:3,6909876543210:3", Dir("select group_concat(GdBar||':'||CheckNum) from (select * from CheckDetail order by GdBar)"));
             });
             Assert.Equal("条码截取长度应小于条码长度!\n无此条码!", shown);
         }
