@@ -993,7 +993,7 @@ namespace ZenbeNia.Web.Analysis
                     // Decryption happens only when a non-empty Password was read.
                     if (!string.IsNullOrEmpty(this.Password))
                     {
-                        _connectionstring = Dc2Provider.Decryptor(_connectionstring, this.Password);                        
+                        _connectionstring = Rc2Provider.Decryptor(_connectionstring, this.Password);                        
                     }
 
                     if (null != connectionNode.Attributes.GetNamedItem("BulkCopy"))

@@ -10,10 +10,10 @@ namespace ZenbeNia.Web.Security
     /// <summary>
     /// 动态创建RC2密码类
     /// </summary>
-    public class Dc2Provider
+    public class Rc2Provider
     {
         #region 成员变量
-        private static RC2 _rsaProvider = new RC2CryptoServiceProvider();
+        private static RC2 _rc2Provider = new RC2CryptoServiceProvider();
         private static string _IV="RC2Point";
         #endregion
         #region 成员方法
@@ -36,7 +36,7 @@ namespace ZenbeNia.Web.Security
             string resultString;
             using (MemoryStream objMemoryStream = new MemoryStream())
             {
-                using (CryptoStream objCryptoStream = new CryptoStream(objMemoryStream, _rsaProvider.CreateEncryptor(rgbKey, btIV),
+                using (CryptoStream objCryptoStream = new CryptoStream(objMemoryStream, _rc2Provider.CreateEncryptor(rgbKey, btIV),
                 CryptoStreamMode.Write))
                 {
                     objCryptoStream.Write(btSource, 0, btSource.Length);
@@ -69,7 +69,7 @@ namespace ZenbeNia.Web.Security
                 byte[] btSource = Convert.FromBase64String(pwdString);
                 using (MemoryStream objMemoryStream = new MemoryStream())
                 {
-                    using (CryptoStream objCryptoStream = new CryptoStream(objMemoryStream, _rsaProvider.CreateDecryptor(rgbKey, btIV),
+                    using (CryptoStream objCryptoStream = new CryptoStream(objMemoryStream, _rc2Provider.CreateDecryptor(rgbKey, btIV),
                        CryptoStreamMode.Write))
                     {
                         objCryptoStream.Write(btSource, 0, btSource.Length);
