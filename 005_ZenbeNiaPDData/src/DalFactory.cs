@@ -8,9 +8,9 @@ namespace ZenbeNia.PD.Data
     /// </summary>
     public class DalFactory
     {
-        internal static SqlCeClient SqlceFir;
-        internal static SqlCeClient SqlceSec;
-        internal static SqlCeClient SqlceThi;
+        internal static SqlCeClient SqlceDirClient;
+        internal static SqlCeClient SqlceIndirClient;
+        internal static SqlCeClient SqlceDalClient;
         private DalFactory()
         {
         }
@@ -18,27 +18,27 @@ namespace ZenbeNia.PD.Data
 
         public static IDALayer SqlceDir()
         {
-            if (SqlceFir == null)
+            if (SqlceDirClient == null)
             {
-                SqlceFir = new SqlCeClient();
+                SqlceDirClient = new SqlCeClient();
             }
-            return SqlceFir;
+            return SqlceDirClient;
         }
         public static IDALayer SqlceIndir()
         {
-            if (SqlceSec == null)
+            if (SqlceIndirClient == null)
             {
-                SqlceSec = new SqlCeClient();
+                SqlceIndirClient = new SqlCeClient();
             }
-            return SqlceSec;
+            return SqlceIndirClient;
         }
         public static IDALayer SqlceDal()
         {
-            if (SqlceThi == null)
+            if (SqlceDalClient == null)
             {
-                SqlceThi = new SqlCeClient();
+                SqlceDalClient = new SqlCeClient();
             }
-            return SqlceThi;
+            return SqlceDalClient;
         }
         /// <summary>
         /// A new client per call, owned by the caller.
