@@ -191,22 +191,22 @@ namespace ZenraNo.UI
             // position.
             if (strExportType.Equals("0"))
             {
-                DataGridTableStyle cts4 = new DataGridTableStyle();
-                DataGridTextBoxColumn yxNameColumn = new DataGridTextBoxColumn();
+                DataGridTableStyle tableStyle = new DataGridTableStyle();
+                DataGridTextBoxColumn checkIdColumn = new DataGridTextBoxColumn();
                 this.SuspendLayout();
 
-                cts4.GridColumnStyles.Add(yxNameColumn);
+                tableStyle.GridColumnStyles.Add(checkIdColumn);
                 // The style only applies when MappingName equals the bound table's name.
-                cts4.MappingName = "CheckMain";   //必须要，否则数据不会在网格中显示
+                tableStyle.MappingName = "CheckMain";   //必须要，否则数据不会在网格中显示
                 //第一列数据
-                yxNameColumn.HeaderText = ConfigLogic.Instance.Param.ExportStr.Split(new char[] { ',' })[1];
-                yxNameColumn.MappingName = "CheckID";
+                checkIdColumn.HeaderText = ConfigLogic.Instance.Param.ExportStr.Split(new char[] { ',' })[1];
+                checkIdColumn.MappingName = "CheckID";
                 // 45 pixels are left for the row header and scroll bar, so the column fills the
                 // rest of the screen.
-                yxNameColumn.Width = Screen.PrimaryScreen.Bounds.Width - 45;
+                checkIdColumn.Width = Screen.PrimaryScreen.Bounds.Width - 45;
 
                 dgExport.TableStyles.Clear();
-                dgExport.TableStyles.Add(cts4);
+                dgExport.TableStyles.Add(tableStyle);
                 this.ResumeLayout();
 
                 // The loader takes the export type, so its columns match the ones mapped above:
@@ -216,26 +216,26 @@ namespace ZenraNo.UI
             }
             else if (strExportType.Equals("1"))
             {
-                DataGridTableStyle cts4 = new DataGridTableStyle();
-                DataGridTextBoxColumn yxNameColumn = new DataGridTextBoxColumn();
-                DataGridTextBoxColumn desColumn = new DataGridTextBoxColumn();
+                DataGridTableStyle tableStyle = new DataGridTableStyle();
+                DataGridTextBoxColumn checkIdColumn = new DataGridTextBoxColumn();
+                DataGridTextBoxColumn positionIdColumn = new DataGridTextBoxColumn();
                 this.SuspendLayout();
 
-                cts4.GridColumnStyles.Add(yxNameColumn);
-                cts4.GridColumnStyles.Add(desColumn);
-                cts4.MappingName = "CheckMain";   //必须要，否则数据不会在网格中显示
+                tableStyle.GridColumnStyles.Add(checkIdColumn);
+                tableStyle.GridColumnStyles.Add(positionIdColumn);
+                tableStyle.MappingName = "CheckMain";   //必须要，否则数据不会在网格中显示
                 //第一列数据
-                yxNameColumn.HeaderText = ConfigLogic.Instance.Param.ExportStr.Split(new char[] { ',' })[1];
-                yxNameColumn.MappingName = "CheckID";
+                checkIdColumn.HeaderText = ConfigLogic.Instance.Param.ExportStr.Split(new char[] { ',' })[1];
+                checkIdColumn.MappingName = "CheckID";
                 // The first column gets half the screen minus 45; the second gets the other half.
-                yxNameColumn.Width = Screen.PrimaryScreen.Bounds.Width / 2 - 45;
+                checkIdColumn.Width = Screen.PrimaryScreen.Bounds.Width / 2 - 45;
                 //第二列数据
-                desColumn.HeaderText = ConfigLogic.Instance.Param.ExportStr.Split(new char[] { ',' })[2];
-                desColumn.MappingName = "PositionID";
-                desColumn.Width = Screen.PrimaryScreen.Bounds.Width / 2;
+                positionIdColumn.HeaderText = ConfigLogic.Instance.Param.ExportStr.Split(new char[] { ',' })[2];
+                positionIdColumn.MappingName = "PositionID";
+                positionIdColumn.Width = Screen.PrimaryScreen.Bounds.Width / 2;
 
                 dgExport.TableStyles.Clear();
-                dgExport.TableStyles.Add(cts4);
+                dgExport.TableStyles.Add(tableStyle);
                 this.ResumeLayout();
 
                 dtInit = checkMain.GetMainDataReader(strExportType);
