@@ -116,25 +116,25 @@ namespace ZenraNo.DataBusiness
                             {
 
 
-                                rd.SetValue(0, dr.IsDBNull(0) ? "" : (string)dr.GetString(0));
-                                rd.SetValue(1, dr.IsDBNull(1) ? "" : (string)dr.GetString(1));
-                                rd.SetValue(2, dr.IsDBNull(2) ? "" : (string)dr.GetString(2));
-                                rd.SetValue(3, dr.IsDBNull(3) ? "" : (string)dr.GetString(3));
-                                rd.SetValue(4, dr.IsDBNull(4) ? 0 : (Int32)dr.GetInt32(4));
-                                rd.SetValue(5, dr.IsDBNull(5) ? "" : (string)dr.GetString(5));
-                                rd.SetValue(6, dr.IsDBNull(6) ? "" : (string)dr.GetString(6));
-                                rd.SetValue(7, dr.IsDBNull(7) ? "" : (string)dr.GetString(7));
-                                rd.SetValue(8, dr.IsDBNull(8) ? "" : (string)dr.GetString(8));
+                                rd.SetValue(0, dr.IsDBNull(0) ? "" : dr.GetString(0));
+                                rd.SetValue(1, dr.IsDBNull(1) ? "" : dr.GetString(1));
+                                rd.SetValue(2, dr.IsDBNull(2) ? "" : dr.GetString(2));
+                                rd.SetValue(3, dr.IsDBNull(3) ? "" : dr.GetString(3));
+                                rd.SetValue(4, dr.IsDBNull(4) ? 0 : dr.GetInt32(4));
+                                rd.SetValue(5, dr.IsDBNull(5) ? "" : dr.GetString(5));
+                                rd.SetValue(6, dr.IsDBNull(6) ? "" : dr.GetString(6));
+                                rd.SetValue(7, dr.IsDBNull(7) ? "" : dr.GetString(7));
+                                rd.SetValue(8, dr.IsDBNull(8) ? "" : dr.GetString(8));
                                 // A null CheckTime is replaced by the time of the transfer.
-                                rd.SetValue(9, dr.IsDBNull(9) ? DateTime.Now : (DateTime)dr.GetDateTime(9));
-                                rd.SetValue(10, dr.IsDBNull(10) ? "" : (string)dr.GetString(10));
-                                rd.SetValue(11, dr.IsDBNull(11) ? "" : (string)dr.GetString(11));
-                                rd.SetValue(12, dr.IsDBNull(12) ? "" : (string)dr.GetString(12));
-                                rd.SetValue(13, dr.IsDBNull(13) ? "" : (string)dr.GetString(13));
-                                rd.SetValue(14, dr.IsDBNull(14) ? "" : (string)dr.GetString(14));
-                                rd.SetValue(15, dr.IsDBNull(15) ? 0 : (Int32)dr.GetInt32(15));
+                                rd.SetValue(9, dr.IsDBNull(9) ? DateTime.Now : dr.GetDateTime(9));
+                                rd.SetValue(10, dr.IsDBNull(10) ? "" : dr.GetString(10));
+                                rd.SetValue(11, dr.IsDBNull(11) ? "" : dr.GetString(11));
+                                rd.SetValue(12, dr.IsDBNull(12) ? "" : dr.GetString(12));
+                                rd.SetValue(13, dr.IsDBNull(13) ? "" : dr.GetString(13));
+                                rd.SetValue(14, dr.IsDBNull(14) ? "" : dr.GetString(14));
+                                rd.SetValue(15, dr.IsDBNull(15) ? 0 : dr.GetInt32(15));
                                 rd.SetValue(16, dr.IsDBNull(16) ? 0 : Convert.ToDecimal(dr.GetValue(16).ToString()));
-                                rd.SetValue(17, dr.IsDBNull(17) ? "" : (string)dr.GetString(17));
+                                rd.SetValue(17, dr.IsDBNull(17) ? "" : dr.GetString(17));
                                 rsSet.Insert(rd);
                             }
                         });

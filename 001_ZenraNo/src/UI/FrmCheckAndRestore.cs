@@ -170,7 +170,7 @@ namespace ZenraNo.UI
             message.Append("\r");
             message.Append("    【R】：返回;");
 
-            FrmHelp frmHelp = (FrmHelp)FrmHelp.GetInstance("修复恢复系统帮助", message.ToString());
+            FrmHelp frmHelp = FrmHelp.GetInstance("修复恢复系统帮助", message.ToString());
             frmHelp.ShowDialog();
         }
 

@@ -42,7 +42,7 @@ namespace ZenraNo.UI
             strMsg.Append("    【OK】：进入系统;");
             strMsg.Append("\r");
             strMsg.Append("    【R】：退出系统;");
-            FrmHelp frmHelp = (FrmHelp)FrmHelp.GetInstance("登陆系统帮助", strMsg.ToString());
+            FrmHelp frmHelp = FrmHelp.GetInstance("登陆系统帮助", strMsg.ToString());
             frmHelp.ShowDialog();
         }
         /// <summary>

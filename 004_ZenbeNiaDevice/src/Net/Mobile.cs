@@ -111,7 +111,7 @@ namespace ZenbeNia.Device.Net
             {
                 // A dueTime of 0 makes the first check run at once, then every interval
                 // milliseconds.
-                timer = new Timer(_OnsemaphoreChanged, null, 0, (int)interval);
+                timer = new Timer(_OnsemaphoreChanged, null, 0, interval);
             }
             else
             {
@@ -123,7 +123,7 @@ namespace ZenbeNia.Device.Net
 
         private void ChangeListeningTime(int interval)
         {
-            timer.Change(0, (int)interval);
+            timer.Change(0, interval);
         }
 
 

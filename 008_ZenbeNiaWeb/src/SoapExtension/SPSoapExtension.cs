@@ -82,7 +82,7 @@ namespace ZenbeNia.Web.SoapExtension
                     {
                         if (header is SPSecuritySoap)
                         {
-                            SPSecuritySoap sp = (SPSecuritySoap)(object)header;
+                            SPSecuritySoap sp = (SPSecuritySoap)header;
                             if (sp.ValidString == SoapValid.ValidString)
                             {
                                 isValid = true;

@@ -167,7 +167,7 @@ namespace ZenraNo.UI.Import
             sbHelp.Append("\r");
             sbHelp.Append("    【其他说明】：1)、若选增量导入基础资料，当导入的数据量特别大时，速度会比较慢，请根据需要选择所需的导入方式;");
             sbHelp.Append("\r");
-            FrmHelp frm = FrmHelp.GetInstance("导入方式选择帮助", sbHelp.ToString()) as FrmHelp;
+            FrmHelp frm = FrmHelp.GetInstance("导入方式选择帮助", sbHelp.ToString());
             frm.ShowDialog();
         }
         #endregion

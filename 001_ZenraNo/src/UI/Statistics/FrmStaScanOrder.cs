@@ -52,7 +52,7 @@ namespace ZenraNo.UI.Statistics
             sbm.Append("    【2】、当把数量由较大的数量改为较小的数量的时，该记录的数量会存在有负数。");
             sbm.Append("\r");
 
-            FrmHelp frm = (FrmHelp)FrmHelp.GetInstance("扫描顺序系统帮助", sbm.ToString());
+            FrmHelp frm = FrmHelp.GetInstance("扫描顺序系统帮助", sbm.ToString());
             frm.ShowDialog();
         }
 
