@@ -29,7 +29,7 @@ namespace ZenraNo.Config
         string _filepath = string.Empty;
 
         private Type type;
-        private object t;
+        private object entity;
         private volatile bool initialized;
 
         private ConfigLogic()
@@ -68,7 +68,7 @@ namespace ZenraNo.Config
         {
             get 
             {
-                return t as ConfigEntity;
+                return entity as ConfigEntity;
             }
         }
 
@@ -125,21 +125,21 @@ namespace ZenraNo.Config
         /// </summary>
         private void ReadConfig()
         {
-            FieldInfo[] properties = type.GetFields();
-            foreach (FieldInfo property in properties)
+            FieldInfo[] fields = type.GetFields();
+            foreach (FieldInfo field in fields)
             {
-                if (property.FieldType.Equals(typeof(bool)))
+                if (field.FieldType.Equals(typeof(bool)))
                 {
-                    string value = GetConfiguration(property.Name);
+                    string value = GetConfiguration(field.Name);
                     // Missing or empty values read as false. Text that is not a boolean makes
                     // bool.Parse throw.
-                    property.SetValue(t, !string.IsNullOrEmpty(value) && bool.Parse(value));
+                    field.SetValue(entity, !string.IsNullOrEmpty(value) && bool.Parse(value));
                 }
                 else
                 {
                     // Every non-bool public field receives the raw string, so such fields must be
                     // strings.
-                    property.SetValue(t, GetConfiguration(property.Name));
+                    field.SetValue(entity, GetConfiguration(field.Name));
                 }
             }
 
@@ -153,13 +153,13 @@ namespace ZenraNo.Config
         /// 初始化
         /// </summary>
         /// <typeparam name="T">确切的设置类型</typeparam>
-        public static void Initialize<T>(T t) where T : ConfigEntity
+        public static void Initialize<T>(T entity) where T : ConfigEntity
         {
             // Only the first call takes effect. Later calls with another entity are ignored.
-            if (Instance.t == null)
+            if (Instance.entity == null)
             {
-                Instance.type = t.GetType();
-                Instance.t = t;
+                Instance.type = entity.GetType();
+                Instance.entity = entity;
                 Instance.ReadConfig();
                 Instance.initialized = true;
             }
@@ -171,7 +171,7 @@ namespace ZenraNo.Config
         /// <typeparam name="T">确切的设置类型</typeparam>
         public T GetParams<T>() where T : ConfigEntity
         {
-            return (T)t;
+            return (T)entity;
         }
 
         /// <summary>
@@ -179,12 +179,12 @@ namespace ZenraNo.Config
         /// </summary>
         public bool SaveConfig()
         {
-            FieldInfo[] properties = type.GetFields();
-            foreach (FieldInfo property in properties)
+            FieldInfo[] fields = type.GetFields();
+            foreach (FieldInfo field in fields)
             {
                 // Every public field is written back. A null field value throws here, before the
                 // file is saved.
-                SetConfiguration(property.Name, property.GetValue(t).ToString());
+                SetConfiguration(field.Name, field.GetValue(entity).ToString());
             }
             try
             {
