@@ -334,7 +334,7 @@ namespace ZenbeNia.Data.DALayer
             int Result = -1;
             // Shared by the main and backup runs so that both execute the same text, type and
             // parameters.
-            Action<DbCommand> exO = (cmd) =>
+            Action<DbCommand> execute = (cmd) =>
             {
                 cmd.CommandType = this.CommandType;
                 cmd.CommandText = SqlCommand;
@@ -348,7 +348,7 @@ namespace ZenbeNia.Data.DALayer
                 this.openConnection();
                 using (DbCommand cmd = this._conn.CreateCommand())
                 {
-                    exO(cmd);
+                    execute(cmd);
                 }
 
                 // 克隆数据
@@ -357,7 +357,7 @@ namespace ZenbeNia.Data.DALayer
                     using (DbCommand cloneCmd = this.cloneConnect.CreateCommand())
                     {
                         cloneCmd.Transaction = this.cloneTran;
-                        exO(cloneCmd);
+                        execute(cloneCmd);
                     }
                 }
             }
@@ -383,7 +383,7 @@ namespace ZenbeNia.Data.DALayer
         public object ExecuteScalar(string SqlCommand)
         {
             object Result = null;
-            Action<DbCommand> exO = (cmd) =>
+            Action<DbCommand> execute = (cmd) =>
             {
                
                 cmd.CommandType = this.CommandType;
@@ -397,7 +397,7 @@ namespace ZenbeNia.Data.DALayer
                 this.openConnection();
                 using (DbCommand cmd = this._conn.CreateCommand())
                 {
-                    exO(cmd);
+                    execute(cmd);
                 }
 
                 // 克隆数据
@@ -406,7 +406,7 @@ namespace ZenbeNia.Data.DALayer
                     using (DbCommand cloneCmd = this.cloneConnect.CreateCommand())
                     {
                         cloneCmd.Transaction = this.cloneTran;
-                        exO(cloneCmd);
+                        execute(cloneCmd);
                     }
                 }
             }
