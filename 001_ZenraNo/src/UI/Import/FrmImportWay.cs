@@ -44,8 +44,8 @@ namespace ZenraNo.UI.Import
         {
             rbCover = new RadioButton();
             rbAdd = new RadioButton();
-            linkLabel1 = new LinkLabel();
-            linkLabel2 = new LinkLabel();
+            lbOK = new LinkLabel();
+            lbCancel = new LinkLabel();
             SuspendLayout();
             //rbCover
             rbCover.ForeColor = SystemColors.ActiveCaptionText;
@@ -61,24 +61,24 @@ namespace ZenraNo.UI.Import
             rbAdd.Size = new System.Drawing.Size(151, 26);
             rbAdd.TabIndex = 1;
             rbAdd.Text = "增量导入基础资料";
-            //linkLabel1
-            linkLabel1.Font = new Font("Tahoma", 10f, FontStyle.Regular);
-            linkLabel1.ForeColor = Color.GhostWhite;
-            linkLabel1.Location = new Point(27, 112);
-            linkLabel1.Name = "linkLabel1";
-            linkLabel1.Size = new System.Drawing.Size(91, 22);
-            linkLabel1.TabIndex = 2;
-            linkLabel1.Text = "OK确定选择";
-            linkLabel1.Click += new EventHandler(linkLabel1_Click);
-            //linkLabel2
-            linkLabel2.Font = new Font("Tahoma", 10f, FontStyle.Regular);
-            linkLabel2.ForeColor = Color.GhostWhite;
-            linkLabel2.Location = new Point(147, 111);
-            linkLabel2.Name = "linkLabel2";
-            linkLabel2.Size = new System.Drawing.Size(56, 21);
-            linkLabel2.TabIndex = 3;
-            linkLabel2.Text = "R取消";
-            linkLabel2.Click += new EventHandler(linkLabel2_Click);
+            //lbOK
+            lbOK.Font = new Font("Tahoma", 10f, FontStyle.Regular);
+            lbOK.ForeColor = Color.GhostWhite;
+            lbOK.Location = new Point(27, 112);
+            lbOK.Name = "lbOK";
+            lbOK.Size = new System.Drawing.Size(91, 22);
+            lbOK.TabIndex = 2;
+            lbOK.Text = "OK确定选择";
+            lbOK.Click += new EventHandler(lbOK_Click);
+            //lbCancel
+            lbCancel.Font = new Font("Tahoma", 10f, FontStyle.Regular);
+            lbCancel.ForeColor = Color.GhostWhite;
+            lbCancel.Location = new Point(147, 111);
+            lbCancel.Name = "lbCancel";
+            lbCancel.Size = new System.Drawing.Size(56, 21);
+            lbCancel.TabIndex = 3;
+            lbCancel.Text = "R取消";
+            lbCancel.Click += new EventHandler(lbCancel_Click);
             //this
             AutoScaleDimensions = new System.Drawing.SizeF(96f, 96f);
             AutoScaleMode = AutoScaleMode.Dpi;
@@ -86,8 +86,8 @@ namespace ZenraNo.UI.Import
             BackColor = Color.FromArgb(100, 80, 156);
             ClientSize = new System.Drawing.Size(220, 136);
             ControlBox = false;
-            Controls.Add(linkLabel2);
-            Controls.Add(linkLabel1);
+            Controls.Add(lbCancel);
+            Controls.Add(lbOK);
             Controls.Add(rbAdd);
             Controls.Add(rbCover);
             KeyPreview = true;
@@ -105,8 +105,8 @@ namespace ZenraNo.UI.Import
         //被使用的控件
         private RadioButton rbCover;
         private RadioButton rbAdd;
-        private LinkLabel linkLabel1;
-        private LinkLabel linkLabel2;
+        private LinkLabel lbOK;
+        private LinkLabel lbCancel;
 
         private void FrmImportWay_Load(object sender, EventArgs e)
         {
@@ -128,7 +128,7 @@ namespace ZenraNo.UI.Import
             this.Location = new Point((Screen.PrimaryScreen.Bounds.Width - this.Width) / 2, (Screen.PrimaryScreen.Bounds.Height - this.Height) / 2);
         }
 
-        private void linkLabel1_Click(object sender, EventArgs e)
+        private void lbOK_Click(object sender, EventArgs e)
         {
             // Setting DialogResult on a modal form closes it only after this handler returns, so
             // m_iType is still set before the caller reads it. If neither option is checked,
@@ -179,7 +179,7 @@ namespace ZenraNo.UI.Import
             {
                 case ZenbeNia.ControlLib.cs_KeyValue._OK:
                     // Called with null arguments, so the click handler must not use sender or e.
-                    linkLabel1_Click(null, null);
+                    lbOK_Click(null, null);
                     break;
                 case ZenbeNia.ControlLib.cs_KeyValue._R:
                     // m_iType still holds the loaded value here, so callers must check
@@ -197,7 +197,7 @@ namespace ZenraNo.UI.Import
         }
         #endregion
 
-        private void linkLabel2_Click(object sender, EventArgs e)
+        private void lbCancel_Click(object sender, EventArgs e)
         {
             this.DialogResult = System.Windows.Forms.DialogResult.Cancel;
         }

@@ -14,8 +14,8 @@ namespace ZenraNo.UI.Others
         private static FrmPassword _instance;
         private static int iLevel;
         private System.ComponentModel.IContainer components;
-        private LinkLabel linkLabel1;
-        private LinkLabel linkLabel2;
+        private LinkLabel lbOK;
+        private LinkLabel lbCancel;
         private Label label1;
         private TextBox tbPassword;
         private LinkLabel lbFetchPW;
@@ -150,12 +150,12 @@ namespace ZenraNo.UI.Others
         }
 
  
-        private void linkLabel2_Click(object sender, EventArgs e)
+        private void lbCancel_Click(object sender, EventArgs e)
         {
             DialogResult = DialogResult.Cancel;
         }
 
-        private void linkLabel1_Click(object sender, EventArgs e)
+        private void lbOK_Click(object sender, EventArgs e)
         {
             OnOKDown();
         }
@@ -199,34 +199,34 @@ namespace ZenraNo.UI.Others
 
         private void InitializeComponent()
         {
-            this.linkLabel1 = new LinkLabel();
-            this.linkLabel2 = new LinkLabel();
+            this.lbOK = new LinkLabel();
+            this.lbCancel = new LinkLabel();
             this.label1 = new Label();
             this.tbPassword = new TextBox();
             this.lbFetchPW = new LinkLabel();
             this.SuspendLayout();
             // 
-            // linkLabel1
+            // lbOK
             // 
-            this.linkLabel1.Font = new Font("Tahoma", 10F, FontStyle.Regular);
-            this.linkLabel1.ForeColor = Color.GhostWhite;
-            this.linkLabel1.Location = new Point(18, 60);
-            this.linkLabel1.Name = "linkLabel1";
-            this.linkLabel1.Size = new Size(70, 21);
-            this.linkLabel1.TabIndex = 0;
-            this.linkLabel1.Text = "确认(OK)";
-            this.linkLabel1.Click += new EventHandler(this.linkLabel1_Click);
+            this.lbOK.Font = new Font("Tahoma", 10F, FontStyle.Regular);
+            this.lbOK.ForeColor = Color.GhostWhite;
+            this.lbOK.Location = new Point(18, 60);
+            this.lbOK.Name = "lbOK";
+            this.lbOK.Size = new Size(70, 21);
+            this.lbOK.TabIndex = 0;
+            this.lbOK.Text = "确认(OK)";
+            this.lbOK.Click += new EventHandler(this.lbOK_Click);
             // 
-            // linkLabel2
+            // lbCancel
             // 
-            this.linkLabel2.Font = new Font("Tahoma", 10F, FontStyle.Regular);
-            this.linkLabel2.ForeColor = Color.GhostWhite;
-            this.linkLabel2.Location = new Point(130, 60);
-            this.linkLabel2.Name = "linkLabel2";
-            this.linkLabel2.Size = new Size(61, 21);
-            this.linkLabel2.TabIndex = 1;
-            this.linkLabel2.Text = "取消(R)";
-            this.linkLabel2.Click += new EventHandler(this.linkLabel2_Click);
+            this.lbCancel.Font = new Font("Tahoma", 10F, FontStyle.Regular);
+            this.lbCancel.ForeColor = Color.GhostWhite;
+            this.lbCancel.Location = new Point(130, 60);
+            this.lbCancel.Name = "lbCancel";
+            this.lbCancel.Size = new Size(61, 21);
+            this.lbCancel.TabIndex = 1;
+            this.lbCancel.Text = "取消(R)";
+            this.lbCancel.Click += new EventHandler(this.lbCancel_Click);
             // 
             // label1
             // 
@@ -266,8 +266,8 @@ namespace ZenraNo.UI.Others
             this.ControlBox = false;
             this.Controls.Add(this.lbFetchPW);
             this.Controls.Add(this.tbPassword);
-            this.Controls.Add(this.linkLabel2);
-            this.Controls.Add(this.linkLabel1);
+            this.Controls.Add(this.lbCancel);
+            this.Controls.Add(this.lbOK);
             this.Controls.Add(this.label1);
             this.KeyPreview = true;
             this.Name = "FrmPassword";

@@ -32,8 +32,8 @@ namespace ZenraNo.UI.Scan
             this.label2 = new System.Windows.Forms.Label();
             this.lbBarcode = new System.Windows.Forms.Label();
             this.tbQty = new System.Windows.Forms.TextBox();
-            this.linkLabel1 = new System.Windows.Forms.LinkLabel();
-            this.linkLabel2 = new System.Windows.Forms.LinkLabel();
+            this.lbOK = new System.Windows.Forms.LinkLabel();
+            this.lbCancel = new System.Windows.Forms.LinkLabel();
             this.SuspendLayout();
             // 
             // label1
@@ -68,29 +68,29 @@ namespace ZenraNo.UI.Scan
             this.tbQty.TabIndex = 0;
             this.tbQty.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.tbQty_KeyPress);
             // 
-            // linkLabel1
+            // lbOK
             // 
-            this.linkLabel1.Font = new System.Drawing.Font("Tahoma", 10F, System.Drawing.FontStyle.Regular);
-            this.linkLabel1.ForeColor = System.Drawing.Color.White;
-            this.linkLabel1.Location = new System.Drawing.Point(3, 105);
-            this.linkLabel1.Name = "linkLabel1";
-            this.linkLabel1.Size = new System.Drawing.Size(92, 19);
-            this.linkLabel1.TabIndex = 7;
-            this.linkLabel1.Text = "确认(OK)";
-            this.linkLabel1.TextAlign = System.Drawing.ContentAlignment.TopCenter;
-            this.linkLabel1.Click += new System.EventHandler(this.linkLabel1_Click);
+            this.lbOK.Font = new System.Drawing.Font("Tahoma", 10F, System.Drawing.FontStyle.Regular);
+            this.lbOK.ForeColor = System.Drawing.Color.White;
+            this.lbOK.Location = new System.Drawing.Point(3, 105);
+            this.lbOK.Name = "lbOK";
+            this.lbOK.Size = new System.Drawing.Size(92, 19);
+            this.lbOK.TabIndex = 7;
+            this.lbOK.Text = "确认(OK)";
+            this.lbOK.TextAlign = System.Drawing.ContentAlignment.TopCenter;
+            this.lbOK.Click += new System.EventHandler(this.lbOK_Click);
             // 
-            // linkLabel2
+            // lbCancel
             // 
-            this.linkLabel2.Font = new System.Drawing.Font("Tahoma", 10F, System.Drawing.FontStyle.Regular);
-            this.linkLabel2.ForeColor = System.Drawing.Color.White;
-            this.linkLabel2.Location = new System.Drawing.Point(123, 106);
-            this.linkLabel2.Name = "linkLabel2";
-            this.linkLabel2.Size = new System.Drawing.Size(88, 19);
-            this.linkLabel2.TabIndex = 7;
-            this.linkLabel2.Text = "取消(R)";
-            this.linkLabel2.TextAlign = System.Drawing.ContentAlignment.TopCenter;
-            this.linkLabel2.Click += new System.EventHandler(this.linkLabel2_Click);
+            this.lbCancel.Font = new System.Drawing.Font("Tahoma", 10F, System.Drawing.FontStyle.Regular);
+            this.lbCancel.ForeColor = System.Drawing.Color.White;
+            this.lbCancel.Location = new System.Drawing.Point(123, 106);
+            this.lbCancel.Name = "lbCancel";
+            this.lbCancel.Size = new System.Drawing.Size(88, 19);
+            this.lbCancel.TabIndex = 7;
+            this.lbCancel.Text = "取消(R)";
+            this.lbCancel.TextAlign = System.Drawing.ContentAlignment.TopCenter;
+            this.lbCancel.Click += new System.EventHandler(this.lbCancel_Click);
             // 
             // FrmModifyQty
             // 
@@ -100,8 +100,8 @@ namespace ZenraNo.UI.Scan
             this.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(100)))), ((int)(((byte)(80)))), ((int)(((byte)(156)))));
             this.ClientSize = new System.Drawing.Size(214, 125);
             this.ControlBox = false;
-            this.Controls.Add(this.linkLabel2);
-            this.Controls.Add(this.linkLabel1);
+            this.Controls.Add(this.lbCancel);
+            this.Controls.Add(this.lbOK);
             this.Controls.Add(this.tbQty);
             this.Controls.Add(this.lbBarcode);
             this.Controls.Add(this.label2);
@@ -125,7 +125,7 @@ namespace ZenraNo.UI.Scan
         private System.Windows.Forms.Label label2;
         private System.Windows.Forms.Label lbBarcode;
         private System.Windows.Forms.TextBox tbQty;
-        private System.Windows.Forms.LinkLabel linkLabel1;
-        private System.Windows.Forms.LinkLabel linkLabel2;
+        private System.Windows.Forms.LinkLabel lbOK;
+        private System.Windows.Forms.LinkLabel lbCancel;
     }
 }

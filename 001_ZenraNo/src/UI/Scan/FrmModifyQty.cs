@@ -63,7 +63,7 @@ namespace ZenraNo.UI.Scan
             {
                 // Enter confirms like the OK link, Escape cancels, and F1 shows help.
                 case 13:
-                    linkLabel1_Click(null, null);
+                    lbOK_Click(null, null);
                     break;
                 case 27:
                     // Setting DialogResult on a modal dialog closes it.
@@ -112,7 +112,7 @@ namespace ZenraNo.UI.Scan
             }
         }
 
-        private void linkLabel1_Click(object sender, EventArgs e)
+        private void lbOK_Click(object sender, EventArgs e)
         {
             if (OnOK() <= 0)
             {
@@ -132,7 +132,7 @@ namespace ZenraNo.UI.Scan
             DialogResult = DialogResult.OK;
         }
 
-        private void linkLabel2_Click(object sender, EventArgs e)
+        private void lbCancel_Click(object sender, EventArgs e)
         {
             DialogResult = DialogResult.Cancel;
         }

@@ -60,7 +60,7 @@ namespace ZenraNo.UI.Scan
             this.lbOK.Size = new System.Drawing.Size(66, 24);
             this.lbOK.TabIndex = 3;
             this.lbOK.Text = "OK确定";
-            this.lbOK.Click += new System.EventHandler(this.linkLabel1_Click);
+            this.lbOK.Click += new System.EventHandler(this.lbOK_Click);
             // 
             // lbCancel
             // 
@@ -71,7 +71,7 @@ namespace ZenraNo.UI.Scan
             this.lbCancel.Size = new System.Drawing.Size(64, 24);
             this.lbCancel.TabIndex = 3;
             this.lbCancel.Text = "R取消";
-            this.lbCancel.Click += new System.EventHandler(this.linkLabel2_Click);
+            this.lbCancel.Click += new System.EventHandler(this.lbCancel_Click);
             // 
             // lbBar
             // 

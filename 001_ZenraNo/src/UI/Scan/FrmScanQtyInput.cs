@@ -112,12 +112,12 @@ namespace ZenraNo.UI.Scan
         }
         #endregion
 
-        private void linkLabel1_Click(object sender, EventArgs e)
+        private void lbOK_Click(object sender, EventArgs e)
         {
             KeyDownOK();
         }
 
-        private void linkLabel2_Click(object sender, EventArgs e)
+        private void lbCancel_Click(object sender, EventArgs e)
         {
             this.DialogResult = DialogResult.Cancel;
         }
