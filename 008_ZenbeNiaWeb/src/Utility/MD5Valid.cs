@@ -17,9 +17,9 @@ namespace ZenbeNia.Web.Utility
             string tmpfile = string.Empty;
             try
             {
-                System.Security.Cryptography.MD5 cryptomd51 = new System.Security.Cryptography.MD5CryptoServiceProvider();
+                System.Security.Cryptography.MD5 md5 = new System.Security.Cryptography.MD5CryptoServiceProvider();
                 System.IO.FileStream fs = new System.IO.FileStream(fileName, System.IO.FileMode.Open, System.IO.FileAccess.Read, System.IO.FileShare.Read);
-                byte[] buffer = cryptomd51.ComputeHash(fs);
+                byte[] buffer = md5.ComputeHash(fs);
                 fs.Close();
                 tmpfile = Convert.ToBase64String(buffer);
             }
@@ -39,9 +39,9 @@ namespace ZenbeNia.Web.Utility
             string tmpfile = string.Empty;
             try
             {
-                System.Security.Cryptography.MD5 cryptomd51 = new System.Security.Cryptography.MD5CryptoServiceProvider();
+                System.Security.Cryptography.MD5 md5 = new System.Security.Cryptography.MD5CryptoServiceProvider();
                 System.IO.MemoryStream tmpMemory = new System.IO.MemoryStream(sourcestring);
-                byte[] buffer = cryptomd51.ComputeHash(tmpMemory);
+                byte[] buffer = md5.ComputeHash(tmpMemory);
                 tmpMemory.Close();
                 tmpfile = Convert.ToBase64String(buffer);
             }

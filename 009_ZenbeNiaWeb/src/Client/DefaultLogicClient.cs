@@ -213,7 +213,7 @@ namespace ZenbeNia.Web.Client
 				}
 				MessageShow(string.Format("正在写入数据 {0} ...", down.Value));
 				int rowindex= 0;
-			IEnumerable tor= Analysis.FPopLine(file);
+			IEnumerable fileRows= Analysis.FPopLine(file);
 			bool copied = false;
 			// Bulk copy is used only in the non-incremental modes; per-key delete always takes the
 			// per-row path.
@@ -229,7 +229,7 @@ namespace ZenbeNia.Web.Client
 								StringBuilder sbrow = new StringBuilder();
 								try
 								{
-									foreach (string[] row in tor)
+									foreach (string[] row in fileRows)
 									{
 										// A null row marks the end of the file data.
 										if (row == null)
@@ -287,7 +287,7 @@ namespace ZenbeNia.Web.Client
 				_dal.BulkOption(delegate(System.Data.Common.DbCommand cmd)
 				{
 					StringBuilder sbrow = new StringBuilder();
-					foreach (string[] row in tor)
+					foreach (string[] row in fileRows)
 					{
 						if (row == null)
 							break;
@@ -343,7 +343,7 @@ namespace ZenbeNia.Web.Client
 			foreach (TableEntity table in tables)
 			{
 				#region 缓存成批量样式
-				ZenbeNia.Data.DALayer.BulkUpdateHandler dt = null;
+				ZenbeNia.Data.DALayer.BulkUpdateHandler bulkUpdate = null;
 				// Empty tables are skipped without touching the local table, even in delete-all
 				// mode.
 				if (table.Rows.Count == 0)
@@ -441,7 +441,7 @@ namespace ZenbeNia.Web.Client
 						continue;
 					}
 				}
-				dt = delegate(System.Data.Common.DbCommand cmd)
+				bulkUpdate = delegate(System.Data.Common.DbCommand cmd)
 				{
 					foreach (TableEntity.RowEntity rf in table.Rows)
 					{
@@ -478,7 +478,7 @@ namespace ZenbeNia.Web.Client
 					}
 				};
 				
-                _dal.BulkOption(dt);
+                _dal.BulkOption(bulkUpdate);
                 MessageShow(string.Format("写入{0}... {1:#}%",
 								  down.Value, indexrow * 100 / rowscount));
 				#endregion 
