@@ -77,10 +77,6 @@ namespace ZenbeNia.ControlLib.BasicControl
                 t.IsBackground = true;
                 t.Start();
             }
-            else if ((t.ThreadState & ThreadState.Unstarted) != 0)
-            {
-                t.Start();
-            }
         }
 
         private void StopThread()
