@@ -282,7 +282,7 @@ namespace ZenbeNia.Utility.Zip
                 s.SetLevel(9);
                 // Finish comes after the full recursive walk so that the central directory lists
                 // every entry.
-                ZipDire(sourceDire, s);
+                ZipDire(sourceDire, s, sourceDire);
                 s.Finish();
                 s.Close();
             }
@@ -293,20 +293,12 @@ namespace ZenbeNia.Utility.Zip
         /// </summary>
         /// <param name="sourceDire">zip的源目录</param>
         /// <param name="s">Zip 输出流对象</param>
-        private static void ZipDire(string sourceDire, ZipOutputStream s)
-        {
-            ZipDire(sourceDire, s, null);
-        }
-
+        /// <param name="rootDire">the folder being zipped; entry names are relative to it</param>
         private static void ZipDire(string sourceDire, ZipOutputStream s, string rootDire)
         {
             if (sourceDire[sourceDire.Length - 1] != Path.DirectorySeparatorChar)
             {
                 sourceDire += Path.DirectorySeparatorChar;
-            }
-            if (rootDire == null)
-            {
-                rootDire = sourceDire;
             }
             // Returns both files and subfolders. Subfolders are handled by recursion into the same
             // stream.
