@@ -34,8 +34,8 @@ namespace System.Data.SqlServerCe
         public override void Prepare() { }
         protected override DbParameter CreateDbParameter() { return new SqlCeParameter(); }
 
-        public override int ExecuteNonQuery() { return SqlCeException.Run(() => ToSqlite().ExecuteNonQuery()); }
-        public override object ExecuteScalar() { return SqlCeException.Run(() => ToSqlite().ExecuteScalar()); }
+        public override int ExecuteNonQuery() { return SqlCeException.Run(() => ToSqlite().ExecuteNonQuery(), Connection.Sqlite); }
+        public override object ExecuteScalar() { return SqlCeException.Run(() => ToSqlite().ExecuteScalar(), Connection.Sqlite); }
         protected override DbDataReader ExecuteDbDataReader(CommandBehavior behavior) { return SqlCeException.Run(() => ToSqlite().ExecuteReader(behavior)); }
 
         /// <summary>

@@ -73,7 +73,7 @@ namespace System.Data.SqlServerCe
                         : string.Format("INSERT INTO {0} ({1}) VALUES ({2})", table, string.Join(",", columns), string.Join(",", values));
                     return insert.ExecuteNonQuery();
                 }
-            });
+            }, connection);
         }
 
         public void Close()
