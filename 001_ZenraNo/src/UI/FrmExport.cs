@@ -1192,6 +1192,7 @@ namespace ZenraNo.UI
                 string strTip = string.Empty;
                 string strCheckID = string.Empty;
                 string strPositionID = string.Empty;
+                bool sheetFailed = false;
 
                 ZenbeNia.ControlLib.AsyncRunHandler handler = delegate(AsyncExecuteForm exe)
                 {
@@ -1207,8 +1208,9 @@ namespace ZenraNo.UI
                     // type "1", its position. Existing files are overwritten without asking.
                     for (int p = 0; p < dtInit.Rows.Count; p++)
                     {
-                        // A failure on one sheet is swallowed here and the loop moves on, so the
-                        // remaining sheets still export. The success message is shown regardless.
+                        // A failure on one sheet is logged and the loop moves on, so the remaining
+                        // sheets still export; the failure is reported once all have been tried.
+                        StreamWriter writer = null;
                         try
                         {
                             if (strExportType.Equals("0"))
@@ -1223,8 +1225,8 @@ namespace ZenraNo.UI
                                 strTip = "盘点单_" + strCheckID + "_" + strPositionID;
                             }
                             // This writer is opened per sheet and closed at the end of the try
-                            // block. If an exception is caught, it is left unclosed.
-                            StreamWriter writer = new StreamWriter(
+                            // block, or by the catch below.
+                            writer = new StreamWriter(
                                 strPath + "\\" + strTip + ".txt", false, Encoding.Default);
                             //特殊列相对应的列名
                             List<string> listCheckTitles = new List<string>();
@@ -1642,13 +1644,19 @@ namespace ZenraNo.UI
 
                             writer.Close();
                         }
-                        catch (Exception)
+                        catch (Exception exc)
                         {
+                            sheetFailed = true;
+                            Log.WriteLog("导出数据出错:", exc.Message);
+                            if (writer != null)
+                                writer.Close();
                         }
                     }
                 };
 
                 AsyncExecuteForm.Show("请稍等...", "正在导出数据...", handler, null, false, true);
+                if (sheetFailed)
+                    throw new InvalidOperationException("有盘点单导出失败");
 
                 // Show has returned by this point, since the handler's results are cleared right
                 // after it.
