@@ -14,6 +14,11 @@ namespace ZenraNo.Tests
             protected override void KeyDownOK() { Oks++; }
         }
 
+        class Box : ZenbeNia.ControlLib.Transparent.TransparentCheckBox
+        {
+            public void Tap() { OnMouseDown(new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0)); }
+        }
+
         [Fact]
         public void BasicFormLoadsWithDeviceAndTakesOkAndEscape()
         {
@@ -49,6 +54,16 @@ namespace ZenraNo.Tests
                         if (bmp.GetPixel(x, y).GetBrightness() < 0.5f) dark++;
                 Assert.True(dark > 10, "text pixels: " + dark);
             });
+        }
+
+        [Fact]
+        public void TransparentCheckBoxTapsCheckAndClearIt()
+        {
+            Box box = new Box();
+            box.Tap();
+            Assert.Equal(CheckState.Checked, box.CheckState);
+            box.Tap();
+            Assert.Equal(CheckState.Unchecked, box.CheckState);
         }
     }
 }

@@ -11,8 +11,8 @@ namespace ZenbeNia.ControlLib.Transparent
     {
 
         /// <summary>
-        /// Starts unchecked, and only a mouse press changes it from inside the control, so the box
-        /// can be checked by tapping but never cleared by tapping.
+        /// Starts unchecked, and only a mouse press changes it from inside the control: each tap
+        /// checks or clears the box.
         /// </summary>
         private CheckState _CheckState = CheckState.Unchecked;
 
@@ -89,8 +89,7 @@ namespace ZenbeNia.ControlLib.Transparent
         protected override void OnMouseDown(MouseEventArgs e)
         {
             base.OnMouseDown(e);
-            // This always sets Checked and never toggles, so repeated taps leave the box checked.
-            _CheckState = CheckState.Checked;
+            _CheckState = _CheckState == CheckState.Checked ? CheckState.Unchecked : CheckState.Checked;
             Invalidate();
         }
     }
