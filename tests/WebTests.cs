@@ -102,6 +102,28 @@ namespace ZenraNo.Tests
         }
 
         [Fact]
+        public void AsyncWebMethodSendsTheTypeAndTheParameters()
+        {
+            string request = null;
+            string url;
+            using (Serve(delegate(HttpListenerContext c)
+            {
+                request = new StreamReader(c.Request.InputStream).ReadToEnd();
+                byte[] reply = Encoding.UTF8.GetBytes("<?xml version=\"1.0\" encoding=\"utf-8\"?><soap:Envelope xmlns:soap=\"http://schemas.xmlsoap.org/soap/envelope/\"><soap:Body>"
+                    + "<WebMethodResponse xmlns=\"http://tempuri.org/\"><WebMethodResult>1</WebMethodResult></WebMethodResponse></soap:Body></soap:Envelope>");
+                c.Response.ContentType = "text/xml; charset=utf-8";
+                c.Response.OutputStream.Write(reply, 0, reply.Length);
+            }, out url))
+            {
+                ZenbeNia.Web.Client.SPWeb.Server server = new ZenbeNia.Web.Client.SPWeb.Server();
+                server.Url = url + "Server.asmx";
+                Assert.Equal("1", server.EndWebMethod(server.BeginWebMethod("Goods", new[] { "001" }, null, null)));
+                Assert.Contains("<strType>Goods</strType>", request);
+                Assert.Contains("<string>001</string>", request);
+            }
+        }
+
+        [Fact]
         public void ResultAnalysisSplitsATableStringIntoRowsAndFields()
         {
             ResultAnalysis ra = new ResultAnalysis(new Xml());

@@ -133,8 +133,9 @@ namespace ZenbeNia.Web.Client.SPWeb {
         }
         
         /// <remarks/>
-        public System.IAsyncResult BeginWebMethod(string param, System.AsyncCallback callback, object asyncState) {
+        public System.IAsyncResult BeginWebMethod(string strType, string[] param, System.AsyncCallback callback, object asyncState) {
             return this.BeginInvoke("WebMethod", new object[] {
+                        strType,
                         param}, callback, asyncState);
         }
         
